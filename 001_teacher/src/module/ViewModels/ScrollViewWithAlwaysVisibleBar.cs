@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using System.Linq.Expressions;
+using FFImageLoading.Forms;
+
+namespace teacher.module.ViewModels
+{
+    public class ScrollViewWithAlwaysVisibleBar : ScrollView
+    {
+        public ScrollViewWithAlwaysVisibleBar():base()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using teacher.module.Models;
+using teacher.module.Services;
+using teacher.module.ViewModels;
+using teacher.Views;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace teacher.module.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class WebPage : BaseContentPage
+    {
+        private async void OnSearch(object sender, EventArgs e)
+        {
+            if (!Prefs.IsFullVersion() && ProjectSettings.paidFeatures.Contains(PaidFeature.LiteratureSearchAndBookmarks))
+            {
+                bool buy = await Acr.UserDialogs.UserDialogs.Instance.ConfirmAsync("Покупка полной версии", "Покупка полной версии необходима для пользования поиском и закладками", "Купить", "Нет");
+                if (buy)
+                {
+                    try
+                    {
+                        await Navigation.PushModalAsync(new NavigationPage(new UserPage()));
+                    }
+                    catch { }
+                }
+                searchVisible = false;
+                return;
+            }
+            searchVisible = !searchVisible;
+            if (!searchVisible)
+            {
+                hideFindInPage();
+#pragma warning disable
+                sSearch.IsEnabled = false;
+                sSearch.IsEnabled = true;
+#pragma warning restore
+                lastFindText = null;
+            }
+            else
+            {
+                sSearch.Focus();
+            }
+        }
+
+        private async void updatePage()
+        {
+            isPageLoaded = false;
+            isPageLoadedInJS = false;
+            if (Prefs.documentsTipsShown == false)
+            {
+                Prefs.documentsTipsShown = true;
+                await MessagePage.Show("Советуем Вам пользоваться строкой поиска!", "", "Спасибо");
+            }
+            string oldUrl = await wvPage.EvaluateJavaScriptAsync("document.URL");
+            wvPage.Source = new HtmlWebViewSource() { Html = insertCSS(page.html, literatureFontSize) };
+
+            int iter = 0;
+            string newUrl = "";
+            while (iter++ <= 10)
+            {
+                newUrl = await wvPage.EvaluateJavaScriptAsync("document.URL");
+                if (oldUrl != newUrl)
+                    break;
+                await Task.Delay(100);
+            }
+
+            if (Device.RuntimePlatform == Device.Android)
+            {
+                await Task.Delay(300);
+            }
+
+            await wvPage.EvaluateJavaScriptAsync(injectCSS("wtf"));
+
+            isPageLoadedInJS = true;
+        }
+    }
+
+}
