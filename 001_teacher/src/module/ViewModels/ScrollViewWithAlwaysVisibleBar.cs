@@ -2,7 +2,7 @@ using Xamarin.Forms;
 using System.Linq.Expressions;
 using FFImageLoading.Forms;
 
-namespace teacher.module.ViewModels
+namespace teacher.module.Renderers
 {
     public class ScrollViewWithAlwaysVisibleBar : ScrollView
     {

@@ -4,6 +4,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(CustomLabel.CustomLabel), typeof(CustomLabel.Droid.CustomLabelRender))]
 namespace CustomLabel.Droid
 {
     public class CustomLabelRender : LabelRenderer

@@ -1,0 +1,7 @@
+namespace teacher.resources
+{
+    public static class Title
+    {
+        public static string Pass => "Прохождение";
+    }
+}
