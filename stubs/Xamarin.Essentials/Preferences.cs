@@ -14,22 +14,6 @@ namespace Xamarin.Essentials
         const string defaultName = "preferences";
         static readonly object locker = new object();
 
-        public static bool ContainsKey(string key)
-        {
-            lock (locker)
-                return Load(defaultName).ContainsKey(key);
-        }
-
-        public static void Remove(string key)
-        {
-            lock (locker)
-            {
-                var values = Load(defaultName);
-                if (values.Remove(key))
-                    Save(defaultName, values);
-            }
-        }
-
         public static void Clear()
         {
             lock (locker)
@@ -42,28 +26,13 @@ namespace Xamarin.Essentials
 
         public static string Get(string key, string defaultValue) => Get(key, defaultValue, defaultName);
 
-        public static bool Get(string key, bool defaultValue) =>
-            bool.TryParse(Get(key, null, defaultName), out var value) ? value : defaultValue;
-
-        public static int Get(string key, int defaultValue) =>
-            int.TryParse(Get(key, null, defaultName), NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : defaultValue;
-
         public static long Get(string key, long defaultValue) =>
             long.TryParse(Get(key, null, defaultName), NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : defaultValue;
-
-        public static double Get(string key, double defaultValue) =>
-            double.TryParse(Get(key, null, defaultName), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : defaultValue;
 
         // As in Essentials, setting a null string removes the key.
         public static void Set(string key, string value) => Set(key, value, defaultName);
 
-        public static void Set(string key, bool value) => Set(key, value.ToString(), defaultName);
-
-        public static void Set(string key, int value) => Set(key, value.ToString(CultureInfo.InvariantCulture), defaultName);
-
         public static void Set(string key, long value) => Set(key, value.ToString(CultureInfo.InvariantCulture), defaultName);
-
-        public static void Set(string key, double value) => Set(key, value.ToString("R", CultureInfo.InvariantCulture), defaultName);
 
         // sharedName picks another file in the data folder (VersionTracking keeps its own, so
         // Clear leaves it alone).
