@@ -245,6 +245,19 @@ namespace Xamarin.Forms.Platform.Android
                         return;
                     }
                 }
+                try
+                {
+                    Perform(action, verb, value);
+                }
+                catch (UserInputException e)
+                {
+                    Note(e.Message);
+                }
+            });
+        }
+
+        void Perform(UiAction action, string verb, string value)
+        {
                 switch (verb)
                 {
                     case "tap":
@@ -268,7 +281,6 @@ namespace Xamarin.Forms.Platform.Android
                             Note("[" + action.Number + "] has no value to set");
                         break;
                 }
-            });
         }
 
         static UiAction FindByText(Screen screen, string text)

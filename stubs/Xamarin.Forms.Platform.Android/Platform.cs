@@ -123,6 +123,18 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
+        readonly ConditionalWeakTable<object, string> reported = new ConditionalWeakTable<object, string>();
+
+        internal void ReportOnce(object key, Exception e)
+        {
+            string message = e.GetType().FullName + ": " + e.Message;
+            if (reported.TryGetValue(key, out var last) && last == message)
+                return;
+            reported.Remove(key);
+            reported.Add(key, message);
+            ReportError(e);
+        }
+
         internal void Note(string text)
         {
             lock (gate)

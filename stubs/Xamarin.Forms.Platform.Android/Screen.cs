@@ -14,6 +14,14 @@ using Xamarin.Forms.Internals;
 
 namespace Xamarin.Forms.Platform.Android
 {
+    // A command's value that does not fit the element; the host reports it as a note.
+    internal sealed class UserInputException : Exception
+    {
+        public UserInputException(string message) : base(message)
+        {
+        }
+    }
+
     // Something on the screen that a command can act on.
     internal sealed class UiAction
     {
@@ -252,6 +260,11 @@ namespace Xamarin.Forms.Platform.Android
             if (transparent)
                 noInput++;
             try { VisitElement(element); }
+            catch (Exception e) when (!(e is UserInputException))
+            {
+                // Android would fail to draw it; the error is reported once per element.
+                platform.ReportOnce(element, e);
+            }
             finally
             {
                 if (transparent)
@@ -304,22 +317,22 @@ namespace Xamarin.Forms.Platform.Android
                     break;
                 case Slider slider:
                     Control(slider, "slider", "slider: " + Number(slider.Value) + " (" + Number(slider.Minimum) + ".." + Number(slider.Maximum) + ")", null,
-                        value => slider.Value = Math.Max(slider.Minimum, Math.Min(slider.Maximum, double.Parse(value, Invariant))));
+                        value => slider.Value = Math.Max(slider.Minimum, Math.Min(slider.Maximum, ParseNumber(value))));
                     break;
                 case Stepper stepper:
                     Control(stepper, "stepper", "stepper: " + Number(stepper.Value) + " (" + Number(stepper.Minimum) + ".." + Number(stepper.Maximum) + ")", null,
-                        value => stepper.Value = Math.Max(stepper.Minimum, Math.Min(stepper.Maximum, double.Parse(value, Invariant))));
+                        value => stepper.Value = Math.Max(stepper.Minimum, Math.Min(stepper.Maximum, ParseNumber(value))));
                     break;
                 case Picker picker:
                     DrawPicker(picker);
                     break;
                 case DatePicker datePicker:
                     Control(datePicker, "date", "date: " + datePicker.Date.ToString("yyyy-MM-dd", Invariant), null,
-                        value => datePicker.Date = DateTime.Parse(value, Invariant));
+                        value => datePicker.Date = Parse(value, v => DateTime.Parse(v, Invariant)));
                     break;
                 case TimePicker timePicker:
                     Control(timePicker, "time", "time: " + timePicker.Time.ToString(@"hh\:mm", Invariant), null,
-                        value => timePicker.Time = TimeSpan.Parse(value, Invariant));
+                        value => timePicker.Time = Parse(value, v => TimeSpan.Parse(v, Invariant)));
                     break;
                 case Image image:
                     if (image.Source != null)
@@ -443,7 +456,7 @@ namespace Xamarin.Forms.Platform.Android
                 if (index < 0 && int.TryParse(value, out int number) && number >= 1 && number <= items.Count)
                     index = number - 1;
                 if (index < 0)
-                    throw new ArgumentException("The picker has no item \"" + value + "\".");
+                    throw new UserInputException("the picker has no item \"" + value + "\"");
                 picker.SelectedIndex = index;
             });
         }
@@ -700,7 +713,7 @@ namespace Xamarin.Forms.Platform.Android
                     else if (carousel.Loop)
                         carousel.Position = 0;
                 };
-                action.Set = value => carousel.Position = Math.Max(0, Math.Min(items.Count - 1, int.Parse(value, Invariant) - 1));
+                action.Set = value => carousel.Position = Math.Max(0, Math.Min(items.Count - 1, (int)ParseNumber(value) - 1));
                 Block(action, () =>
                 {
                     Line("carousel " + (position + 1) + "/" + items.Count);
@@ -866,8 +879,17 @@ namespace Xamarin.Forms.Platform.Android
             {
                 case "on": case "true": case "1": case "yes": case "x": case "[x]": return true;
                 case "off": case "false": case "0": case "no": case "": case "[ ]": return false;
-                default: throw new FormatException("Expected on or off, not \"" + value + "\".");
+                default: throw new UserInputException("expected on or off, not \"" + value + "\"");
             }
+        }
+
+        static double ParseNumber(string value) => Parse(value, v => double.Parse(v, NumberStyles.Float, Invariant));
+
+        static T Parse<T>(string value, Func<string, T> parse)
+        {
+            try { return parse(value.Trim()); }
+            catch (FormatException) { throw new UserInputException("\"" + value + "\" is not a " + typeof(T).Name.ToLowerInvariant()); }
+            catch (OverflowException) { throw new UserInputException("\"" + value + "\" is out of range"); }
         }
 
         internal static string ImageText(ImageSource source)
