@@ -16,7 +16,7 @@ namespace Xamarin.Forms.Platform.Android
 {
     public sealed class Host : IDisposable
     {
-        public const string Commands = "show, tap N|TEXT, type N TEXT, set N VALUE, back, menu, answer TEXT, wait SECONDS, quit";
+        public const string Commands = "show, tap N|TEXT, type N TEXT, set N VALUE, back, menu, answer TEXT, key VOLUMEUP|VOLUMEDOWN, wait SECONDS, quit";
 
         readonly UiThread ui;
         readonly object sendLock = new object();
@@ -145,6 +145,9 @@ namespace Xamarin.Forms.Platform.Android
                         break;
                     case "answer":
                         OnUi(() => Answer(rest));
+                        break;
+                    case "key":
+                        OnUi(() => Key(rest));
                         break;
                     case "wait":
                         if (double.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds) && seconds >= 0)
@@ -342,6 +345,21 @@ namespace Xamarin.Forms.Platform.Android
                 return;
             }
             ((IElementController)flyoutPage).SetValueFromRenderer(FlyoutPage.IsPresentedProperty, true);
+        }
+
+        // A hardware key: the activity gets the key down and up (the volume keys, or back).
+        void Key(string name)
+        {
+            if (!Enum.TryParse(name.Trim(), true, out global::Android.Views.Keycode code) || !Enum.IsDefined(typeof(global::Android.Views.Keycode), code))
+            {
+                Note("keys: " + string.Join(", ", Enum.GetNames(typeof(global::Android.Views.Keycode))));
+                return;
+            }
+            var keyEvent = new global::Android.Views.KeyEvent(0, null, 0, 0);
+            bool handled = Activity.OnKeyDown(code, keyEvent);
+            handled |= Activity.OnKeyUp(code, keyEvent);
+            if (code == global::Android.Views.Keycode.Back && !handled)
+                Back();
         }
 
         // Answers the open dialog: an alert's button, an action sheet's option, or a prompt's

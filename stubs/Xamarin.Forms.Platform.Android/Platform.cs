@@ -135,6 +135,18 @@ namespace Xamarin.Forms.Platform.Android
             ReportError(e);
         }
 
+        WeakReference<VisualElement> focused;
+
+        // Typing into a field focuses it, and the field that had the focus loses it.
+        internal void Focus(VisualElement element)
+        {
+            if (focused != null && focused.TryGetTarget(out var old) && old != element && old.IsFocused)
+                ((IElementController)old).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+            focused = new WeakReference<VisualElement>(element);
+            if (!element.IsFocused)
+                ((IElementController)element).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+        }
+
         internal void Note(string text)
         {
             lock (gate)

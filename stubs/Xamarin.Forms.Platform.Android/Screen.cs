@@ -182,10 +182,12 @@ namespace Xamarin.Forms.Platform.Android
             Page inner = chain[chain.Count - 1];
             Line("page: " + inner.GetType().Name + (how != null ? " (" + how + ")" : ""));
 
+            if (!string.IsNullOrEmpty(inner.Title))
+                Line("title: " + inner.Title);
+            // The title view and the toolbar items are in the navigation bar.
             bool navigationBar = chain.Any(p => p is NavigationPage) && NavigationPage.GetHasNavigationBar(inner);
             if (navigationBar)
             {
-                Line("title: " + inner.Title);
                 var titleView = NavigationPage.GetTitleView(inner);
                 if (titleView != null)
                     Visit(titleView);
@@ -436,8 +438,7 @@ namespace Xamarin.Forms.Platform.Android
             var action = NewAction(input, kind);
             action.Type = value =>
             {
-                var controller = (IElementController)input;
-                controller.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                platform.Focus(input);
                 type(value);
             };
             ActionLine(action, shown);
