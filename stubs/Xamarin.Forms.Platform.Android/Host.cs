@@ -202,6 +202,11 @@ namespace Xamarin.Forms.Platform.Android
 
         void Act(string target, string value, string verb = "tap")
         {
+            if (target.Length == 0)
+            {
+                Note(verb + " takes the number of an element (or, for tap, its text)");
+                return;
+            }
             OnUi(() =>
             {
                 var platform = Platform;
@@ -261,29 +266,29 @@ namespace Xamarin.Forms.Platform.Android
 
         void Perform(UiAction action, string verb, string value)
         {
-                switch (verb)
-                {
-                    case "tap":
-                        if (action.Tap != null)
-                            action.Tap();
-                        else if (action.Set != null)
-                            Note("[" + action.Number + "] is set with: set N VALUE");
-                        else
-                            Note("[" + action.Number + "] takes text: type N TEXT");
-                        break;
-                    case "type":
-                        if (action.Type != null)
-                            action.Type(value);
-                        else
-                            Note("[" + action.Number + "] is not a text field");
-                        break;
-                    case "set":
-                        if (action.Set != null)
-                            action.Set(value);
-                        else
-                            Note("[" + action.Number + "] has no value to set");
-                        break;
-                }
+            switch (verb)
+            {
+                case "tap":
+                    if (action.Tap != null)
+                        action.Tap();
+                    else if (action.Set != null)
+                        Note("[" + action.Number + "] is set with: set N VALUE");
+                    else
+                        Note("[" + action.Number + "] takes text: type N TEXT");
+                    break;
+                case "type":
+                    if (action.Type != null)
+                        action.Type(value);
+                    else
+                        Note("[" + action.Number + "] is not a text field");
+                    break;
+                case "set":
+                    if (action.Set != null)
+                        action.Set(value);
+                    else
+                        Note("[" + action.Number + "] has no value to set");
+                    break;
+            }
         }
 
         static UiAction FindByText(Screen screen, string text)

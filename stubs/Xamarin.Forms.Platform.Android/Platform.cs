@@ -27,7 +27,9 @@ namespace Xamarin.Forms.Platform.Android
         readonly ConditionalWeakTable<Element, object> hooked = new ConditionalWeakTable<Element, object>();
         readonly ConditionalWeakTable<ItemsView, ItemViews> itemViews = new ConditionalWeakTable<ItemsView, ItemViews>();
         readonly Dictionary<Type, Type> rendererTypes = new Dictionary<Type, Type>();
+        readonly ConditionalWeakTable<object, string> reported = new ConditionalWeakTable<object, string>();
         static readonly object NoRenderer = new object();
+        WeakReference<VisualElement> focused;
         string loading;
         bool disposed;
 
@@ -68,9 +70,6 @@ namespace Xamarin.Forms.Platform.Android
             if (Current == this)
                 Current = null;
         }
-
-        // The screen as last drawn; its numbers are the ones the user sees.
-        internal Screen Last { get; private set; }
 
         internal IReadOnlyList<string> OpenedUris { get { lock (gate) return opened.ToList(); } }
 
@@ -123,8 +122,6 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
-        readonly ConditionalWeakTable<object, string> reported = new ConditionalWeakTable<object, string>();
-
         internal void ReportOnce(object key, Exception e)
         {
             string message = e.GetType().FullName + ": " + e.Message;
@@ -134,8 +131,6 @@ namespace Xamarin.Forms.Platform.Android
             reported.Add(key, message);
             ReportError(e);
         }
-
-        WeakReference<VisualElement> focused;
 
         // Typing into a field focuses it, and the field that had the focus loses it.
         internal void Focus(VisualElement element)
@@ -176,7 +171,6 @@ namespace Xamarin.Forms.Platform.Android
                 return false;
             var screen = new Screen(this);
             screen.Build();
-            Last = screen;
             return screen.Changed | UpdateAppeared(screen.Visible);
         }
 
@@ -185,7 +179,6 @@ namespace Xamarin.Forms.Platform.Android
             var screen = new Screen(this);
             screen.Build();
             UpdateAppeared(screen.Visible);
-            Last = screen;
             return screen;
         }
 
