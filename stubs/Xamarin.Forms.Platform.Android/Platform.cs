@@ -25,7 +25,7 @@ namespace Xamarin.Forms.Platform.Android
         readonly List<Page> appeared = new List<Page>();
         readonly ConditionalWeakTable<VisualElement, object> renderers = new ConditionalWeakTable<VisualElement, object>();
         readonly ConditionalWeakTable<Element, object> hooked = new ConditionalWeakTable<Element, object>();
-        readonly ConditionalWeakTable<ItemsView, ItemViews> itemViews = new ConditionalWeakTable<ItemsView, ItemViews>();
+        readonly ConditionalWeakTable<Element, ItemViews> itemViews = new ConditionalWeakTable<Element, ItemViews>();
         readonly Dictionary<Type, Type> rendererTypes = new Dictionary<Type, Type>();
         readonly ConditionalWeakTable<object, string> reported = new ConditionalWeakTable<object, string>();
         static readonly object NoRenderer = new object();
@@ -265,7 +265,7 @@ namespace Xamarin.Forms.Platform.Android
             return type;
         }
 
-        internal ItemViews ItemViewsOf(ItemsView itemsView) => itemViews.GetValue(itemsView, v => new ItemViews(v));
+        internal ItemViews ItemViewsOf(Element owner) => itemViews.GetValue(owner, v => new ItemViews(v));
 
         // The native scroll view scrolls on the next frame and reports that it finished.
         void OnScrollToRequested(object sender, ScrollToRequestedEventArgs e)
@@ -307,13 +307,13 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    // The views built from an ItemsView's templates, kept between frames so each item is built
-    // once, as the native list keeps its cells.
+    // The views built from an ItemsView's templates (and a ListView's cells), kept between frames
+    // so each item is built once, as the native list keeps its cells.
     internal sealed class ItemViews
     {
-        readonly ItemsView owner;
-        Dictionary<Key, View> views = new Dictionary<Key, View>();
-        Dictionary<Key, View> next = new Dictionary<Key, View>();
+        readonly Element owner;
+        Dictionary<Key, Element> views = new Dictionary<Key, Element>();
+        Dictionary<Key, Element> next = new Dictionary<Key, Element>();
         readonly Dictionary<Key, int> seen = new Dictionary<Key, int>();
 
         // The carousel's Position and CurrentItem as last made to agree.
@@ -335,7 +335,7 @@ namespace Xamarin.Forms.Platform.Android
             public override int GetHashCode() => (Kind * 397) ^ Index ^ (Item?.GetHashCode() ?? 0);
         }
 
-        public ItemViews(ItemsView owner)
+        public ItemViews(Element owner)
         {
             this.owner = owner;
         }
@@ -349,18 +349,14 @@ namespace Xamarin.Forms.Platform.Android
             return list;
         }
 
-        // kind: 0 item, 1 group header, 2 group footer, 3 header, 4 footer, 5 empty view. An item
-        // that is listed twice gets a view for each time.
+        // kind: 0 item, 1 group header, 2 group footer, 3 header, 4 footer, 5 empty view.
         public View Get(int kind, object item, DataTemplate template)
         {
             if (template is DataTemplateSelector selector)
                 template = selector.SelectTemplate(item, owner);
-            var key = new Key { Kind = kind, Item = item, Template = template };
-            seen.TryGetValue(key, out int count);
-            seen[key] = count + 1;
-            key.Index = count;
-            if (!views.TryGetValue(key, out var view))
+            return (View)Get(kind, item, template, () =>
             {
+                View view;
                 if (template == null)
                     view = new Label { Text = item?.ToString() };
                 else
@@ -371,20 +367,33 @@ namespace Xamarin.Forms.Platform.Android
                         throw new InvalidOperationException("The item template of " + owner.GetType().Name + " must make a View.");
                 }
                 view.BindingContext = item;
-                owner.AddLogicalChild(view);
-            }
-            views.Remove(key);
-            next[key] = view;
-            return view;
+                ((ItemsView)owner).AddLogicalChild(view);
+                return view;
+            });
         }
 
-        // Ends a frame: views of items that are gone are dropped.
+        // An item that is listed twice gets an element for each time.
+        public Element Get(int kind, object item, DataTemplate template, Func<Element> create)
+        {
+            var key = new Key { Kind = kind, Item = item, Template = template };
+            seen.TryGetValue(key, out int count);
+            seen[key] = count + 1;
+            key.Index = count;
+            if (!views.TryGetValue(key, out var element))
+                element = create();
+            views.Remove(key);
+            next[key] = element;
+            return element;
+        }
+
+        // Ends a frame: the elements of items that are gone are dropped.
         public void Sweep()
         {
-            foreach (var view in views.Values)
-                owner.RemoveLogicalChild(view);
+            if (owner is ItemsView itemsView)
+                foreach (var element in views.Values)
+                    itemsView.RemoveLogicalChild(element);
             views = next;
-            next = new Dictionary<Key, View>();
+            next = new Dictionary<Key, Element>();
             seen.Clear();
         }
     }

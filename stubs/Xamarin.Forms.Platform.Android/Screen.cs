@@ -499,27 +499,44 @@ namespace Xamarin.Forms.Platform.Android
 
         // ---- lists
 
+        // The list's cells are kept (a recycling ListView makes new ones on each read).
         void DrawListView(ListView listView)
         {
             var controller = (IListViewController)listView;
             if (controller.HeaderElement is VisualElement header)
                 Visit(header);
             var templated = ((ITemplatedItemsView<Cell>)listView).TemplatedItems;
+            var cells = platform.ItemViewsOf(listView);
             bool canAct = CanAct(listView);
-            if (listView.IsGroupingEnabled)
+            try
             {
-                for (int g = 0; g < templated.Count; g++)
+                if (listView.IsGroupingEnabled)
                 {
-                    var group = templated.GetGroup(g);
-                    DrawCell(group.HeaderContent);
-                    for (int i = 0; i < group.Count; i++)
-                        ListRow(listView, group[i], g, i, canAct);
+                    for (int g = 0; g < templated.Count; g++)
+                    {
+                        var group = templated.GetGroup(g);
+                        DrawCell((Cell)cells.Get(1, group.BindingContext, null, () => group.HeaderContent));
+                        for (int i = 0; i < group.Count; i++)
+                        {
+                            int index = i;
+                            var cell = (Cell)cells.Get(0, group.ListProxy[i], null, () => group[index]);
+                            ListRow(listView, cell, g, i, canAct);
+                        }
+                    }
+                }
+                else
+                {
+                    for (int i = 0; i < templated.Count; i++)
+                    {
+                        int index = i;
+                        var cell = (Cell)cells.Get(0, templated.ListProxy[i], null, () => templated[index]);
+                        ListRow(listView, cell, -1, i, canAct);
+                    }
                 }
             }
-            else
+            finally
             {
-                for (int i = 0; i < templated.Count; i++)
-                    ListRow(listView, templated[i], -1, i, canAct);
+                cells.Sweep();
             }
             if (controller.FooterElement is VisualElement footer)
                 Visit(footer);
