@@ -1,5 +1,5 @@
 // Stand-in for Plugin.CurrentActivity (CrossCurrentActivity), which tracks the Android activity in
-// front. The head only calls Init; it records the activity and its saved state.
+// front. The head only calls Init, which records the activity.
 using Android.App;
 using Android.OS;
 
@@ -7,8 +7,6 @@ namespace Plugin.CurrentActivity
 {
     public interface ICurrentActivity
     {
-        Activity Activity { get; set; }
-
         void Init(Activity activity, Bundle bundle);
     }
 
@@ -17,13 +15,13 @@ namespace Plugin.CurrentActivity
         public static ICurrentActivity Current { get; } = new CurrentActivityImplementation();
     }
 
-    public class CurrentActivityImplementation : ICurrentActivity
+    internal sealed class CurrentActivityImplementation : ICurrentActivity
     {
-        public Activity Activity { get; set; }
+        Activity activity;
 
         public void Init(Activity activity, Bundle bundle)
         {
-            Activity = activity;
+            this.activity = activity;
         }
     }
 }

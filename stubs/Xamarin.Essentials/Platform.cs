@@ -8,7 +8,7 @@ namespace Xamarin.Essentials
 {
     public static class Platform
     {
-        public static Activity CurrentActivity { get; private set; }
+        internal static Activity CurrentActivity { get; private set; }
 
         public static void Init(Activity activity, Bundle bundle)
         {

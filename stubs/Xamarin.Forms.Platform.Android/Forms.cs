@@ -22,7 +22,7 @@ namespace Xamarin.Forms
 
         public static Context Context { get; private set; }
 
-        public static bool IsInitialized { get; private set; }
+        static bool initialized;
 
         public static void Init(Context activity, Bundle bundle)
         {
@@ -35,14 +35,14 @@ namespace Xamarin.Forms
                 Device.PlatformServices = services;
                 Ticker.SetDefault(new UiTicker(ui));
             }
-            if (IsInitialized)
+            if (initialized)
                 return;
             Device.Info = new AndroidDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             Device.SetFlags(new string[0]);
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
-            IsInitialized = true;
+            initialized = true;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    public interface IVisualElementRenderer : IRegisterable
+    internal interface IVisualElementRenderer : IRegisterable
     {
         VisualElement Element { get; }
 
@@ -50,27 +50,22 @@ namespace Xamarin.Forms.Platform.Android
 
         VisualElement IVisualElementRenderer.Element => Element;
 
-        public event EventHandler<ElementChangedEventArgs<TElement>> ElementChanged;
-
-        void IVisualElementRenderer.SetElement(VisualElement element) => SetElement((TElement)element);
-
-        public void SetElement(TElement element)
+        void IVisualElementRenderer.SetElement(VisualElement element)
         {
             TElement oldElement = Element;
-            Element = element;
+            Element = (TElement)element;
             if (oldElement != null)
-                oldElement.PropertyChanged -= OnElementPropertyChanged;
-            if (element != null)
-                element.PropertyChanged += OnElementPropertyChanged;
-            OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
+                oldElement.PropertyChanged -= ElementPropertyChanged;
+            if (Element != null)
+                Element.PropertyChanged += ElementPropertyChanged;
+            OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, Element));
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e)
         {
-            ElementChanged?.Invoke(this, e);
         }
 
-        protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        internal virtual void ElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }
     }
@@ -81,14 +76,7 @@ namespace Xamarin.Forms.Platform.Android
         {
         }
 
-        public TNativeView Control { get; private set; }
-
-        protected virtual TNativeView CreateNativeControl() => default(TNativeView);
-
-        protected void SetNativeControl(TNativeView control)
-        {
-            Control = control;
-        }
+        public TNativeView Control { get; internal set; }
     }
 
     public class LabelRenderer : ViewRenderer<Label, global::Android.Widget.TextView>
@@ -97,13 +85,11 @@ namespace Xamarin.Forms.Platform.Android
         {
         }
 
-        protected override global::Android.Widget.TextView CreateNativeControl() => new global::Android.Widget.TextView(Context);
-
         protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
         {
             base.OnElementChanged(e);
             if (e.NewElement != null && Control == null)
-                SetNativeControl(CreateNativeControl());
+                Control = new global::Android.Widget.TextView(Context);
         }
     }
 
@@ -111,7 +97,7 @@ namespace Xamarin.Forms.Platform.Android
     // its address, HTML as its text; scripts do not run, so EvaluateJavaScriptAsync answers null.
     public class WebViewRenderer : ViewRenderer<WebView, AWebView>
     {
-        public const string AssetBaseUrl = "file:///android_asset/";
+        internal const string AssetBaseUrl = "file:///android_asset/";
 
         readonly List<Shown> history = new List<Shown>();
 
@@ -129,9 +115,7 @@ namespace Xamarin.Forms.Platform.Android
         // What the web view shows now: an address or an HTML text.
         internal Shown Current => history.Count > 0 ? history[history.Count - 1] : null;
 
-        protected IWebViewController ElementController => Element;
-
-        protected override AWebView CreateNativeControl() => new AWebView(Context);
+        IWebViewController ElementController => Element;
 
         protected override void OnElementChanged(ElementChangedEventArgs<WebView> e)
         {
@@ -146,7 +130,7 @@ namespace Xamarin.Forms.Platform.Android
             if (e.NewElement != null)
             {
                 if (Control == null)
-                    SetNativeControl(CreateNativeControl());
+                    Control = new AWebView(Context);
                 var controller = (IWebViewController)e.NewElement;
                 controller.EvaluateJavaScriptRequested += OnEvaluateJavaScriptRequested;
                 controller.GoBackRequested += OnGoBackRequested;
@@ -155,9 +139,8 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
-        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        internal override void ElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            base.OnElementPropertyChanged(sender, e);
             if (e.PropertyName == WebView.SourceProperty.PropertyName)
                 Load();
         }
@@ -175,7 +158,7 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
-        public virtual void LoadHtml(string html, string baseUrl)
+        void LoadHtml(string html, string baseUrl)
         {
             baseUrl = baseUrl ?? AssetBaseUrl;
             history.Add(new Shown { Html = html ?? "", BaseUrl = baseUrl });
@@ -184,7 +167,7 @@ namespace Xamarin.Forms.Platform.Android
                 SendNavigated(baseUrl, WebNavigationEvent.NewPage);
         }
 
-        public virtual void LoadUrl(string url)
+        void LoadUrl(string url)
         {
             if (string.IsNullOrEmpty(url) || SendNavigatingCanceled(url))
                 return;
@@ -198,7 +181,7 @@ namespace Xamarin.Forms.Platform.Android
             LoadUrl(url);
         }
 
-        protected internal bool SendNavigatingCanceled(string url)
+        bool SendNavigatingCanceled(string url)
         {
             var args = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
             ElementController.SendNavigating(args);
@@ -244,9 +227,7 @@ namespace Xamarin.Forms.Platform.Android
 
         public VisualElement Element { get; private set; }
 
-        public event EventHandler<VisualElementChangedEventArgs> ElementChanged;
-
-        public void SetElement(VisualElement element)
+        void IVisualElementRenderer.SetElement(VisualElement element)
         {
             VisualElement oldElement = Element;
             Element = element;
@@ -255,7 +236,6 @@ namespace Xamarin.Forms.Platform.Android
 
         protected virtual void OnElementChanged(VisualElementChangedEventArgs e)
         {
-            ElementChanged?.Invoke(this, e);
         }
 
         public override bool OnInterceptTouchEvent(MotionEvent ev)
