@@ -57,8 +57,7 @@ namespace Xamarin.Forms.Platform.Android
                 throw;
             }
             Settle();
-            CheckFinished();
-            Screen = Compose(Draw());
+            Screen = Finish(Draw());
         }
 
         // The activity class marked [Activity(MainLauncher = true)] in the assembly.
@@ -115,7 +114,7 @@ namespace Xamarin.Forms.Platform.Android
                 string verb = (space < 0 ? command : command.Substring(0, space)).ToLowerInvariant();
                 string rest = space < 0 ? "" : command.Substring(space + 1).Trim();
                 timersBefore = ActiveTimers();
-                if (Finished && verb != "show" && verb != "" && verb != "quit")
+                if (Finished && verb != "quit")
                 {
                     Note("the app has finished");
                     return Screen = Compose(pageText);
@@ -163,8 +162,7 @@ namespace Xamarin.Forms.Platform.Android
                         break;
                 }
                 Settle();
-                CheckFinished();
-                return Screen = Compose(Draw());
+                return Screen = Finish(Draw());
             }
         }
 
@@ -175,14 +173,17 @@ namespace Xamarin.Forms.Platform.Android
             {
                 var clock = Stopwatch.StartNew();
                 string page = Draw();
-                while (!Finished && page.IndexOf(text, StringComparison.Ordinal) < 0 && clock.Elapsed.TotalSeconds < seconds)
+                while (!Finished && !Activity.IsFinishing && page.IndexOf(text, StringComparison.Ordinal) < 0 && clock.Elapsed.TotalSeconds < seconds)
                 {
                     Thread.Sleep(50);
-                    CheckFinished();
                     page = Draw();
                 }
-                Settle();
-                return Screen = Compose(Draw());
+                if (!Finished)
+                {
+                    Settle();
+                    page = Draw();
+                }
+                return Screen = Finish(page);
             }
         }
 
@@ -436,17 +437,20 @@ namespace Xamarin.Forms.Platform.Android
             Screen = Compose(pageText);
         }
 
-        // An activity that finished itself goes through OnPause and OnDestroy, as on Android.
-        void CheckFinished()
+        // The screen after a command. An activity that finished itself then goes through OnPause
+        // and OnDestroy, as on Android, and the run ends.
+        string Finish(string page)
         {
-            if (Finished || Activity == null || !Activity.IsFinishing)
-                return;
-            Finished = true;
-            OnUi(() =>
+            if (!Finished && Activity != null && Activity.IsFinishing)
             {
-                Lifecycle("OnPause");
-                Lifecycle("OnDestroy");
-            });
+                Finished = true;
+                OnUi(() =>
+                {
+                    Lifecycle("OnPause");
+                    Lifecycle("OnDestroy");
+                });
+            }
+            return Compose(page);
         }
 
         // ---- plumbing
