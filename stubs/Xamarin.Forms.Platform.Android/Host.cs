@@ -166,6 +166,22 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
+        // Runs test code on the UI thread (its exception is thrown here), lets the UI settle and
+        // returns the screen.
+        public string Run(Action action)
+        {
+            lock (sendLock)
+            {
+                if (disposed)
+                    throw new ObjectDisposedException(nameof(Host));
+                timersBefore = ActiveTimers();
+                if (!ui.Invoke(action, CommandTimeoutMs))
+                    throw new TimeoutException("The UI thread is busy.");
+                Settle();
+                return Screen = Finish(Draw());
+            }
+        }
+
         // Lets time pass until the screen shows the text (or the time is up); returns the screen.
         public string WaitFor(string text, double seconds = 10)
         {
