@@ -850,7 +850,7 @@ namespace Xamarin.Forms.Platform.Android
                 Line(prompt.Title);
                 Line(prompt.Message);
                 Line("text: " + (prompt.InitialValue ?? "") + (string.IsNullOrEmpty(prompt.Placeholder) ? "" : " (\"" + prompt.Placeholder + "\")"));
-                Line("answers: TEXT" + (string.IsNullOrEmpty(prompt.Cancel) ? "" : " | " + prompt.Cancel));
+                Line("answers: TEXT" + (string.IsNullOrEmpty(prompt.Accept) ? "" : " (" + prompt.Accept + ")") + (string.IsNullOrEmpty(prompt.Cancel) ? "" : " | " + prompt.Cancel));
             }
             if (dialogs.Count > 1)
                 Line("(" + (dialogs.Count - 1) + " more dialogs under it)");
