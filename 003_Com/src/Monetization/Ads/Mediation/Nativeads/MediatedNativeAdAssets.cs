@@ -57,7 +57,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 		static readonly global::Java.Interop.JniPeerMembers _members =
 			new global::Android.Runtime.XAPeerMembers ("com/monetization/ads/mediation/nativeads/MediatedNativeAdAssets", typeof (MediatedNativeAdAssets));
 
-		public string? Age {
+		public unsafe string? Age {
 			[global::Android.Runtime.Register ("getAge", "()Ljava/lang/String;", "")]
 			get  {
 				// The id joins the Java method name and its JNI signature with a dot; changing
@@ -75,7 +75,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? Body {
+		public unsafe string? Body {
 			[global::Android.Runtime.Register ("getBody", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getBody.()Ljava/lang/String;";
@@ -87,7 +87,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? CallToAction {
+		public unsafe string? CallToAction {
 			[global::Android.Runtime.Register ("getCallToAction", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getCallToAction.()Ljava/lang/String;";
@@ -99,7 +99,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? Domain {
+		public unsafe string? Domain {
 			[global::Android.Runtime.Register ("getDomain", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getDomain.()Ljava/lang/String;";
@@ -111,7 +111,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public global::Com.Monetization.Ads.Mediation.Nativeads.MediatedNativeAdImage? Favicon {
+		public unsafe global::Com.Monetization.Ads.Mediation.Nativeads.MediatedNativeAdImage? Favicon {
 			[global::Android.Runtime.Register ("getFavicon", "()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdImage;", "")]
 			get  {
 				const string __id = "getFavicon.()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdImage;";
@@ -126,7 +126,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public global::Com.Monetization.Ads.Mediation.Nativeads.MediatedNativeAdImage? Icon {
+		public unsafe global::Com.Monetization.Ads.Mediation.Nativeads.MediatedNativeAdImage? Icon {
 			[global::Android.Runtime.Register ("getIcon", "()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdImage;", "")]
 			get  {
 				const string __id = "getIcon.()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdImage;";
@@ -138,7 +138,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public global::Com.Monetization.Ads.Mediation.Nativeads.MediatedNativeAdImage? Image {
+		public unsafe global::Com.Monetization.Ads.Mediation.Nativeads.MediatedNativeAdImage? Image {
 			[global::Android.Runtime.Register ("getImage", "()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdImage;", "")]
 			get  {
 				const string __id = "getImage.()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdImage;";
@@ -150,7 +150,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public global::Com.Monetization.Ads.Mediation.Nativeads.MediatedNativeAdMedia? Media {
+		public unsafe global::Com.Monetization.Ads.Mediation.Nativeads.MediatedNativeAdMedia? Media {
 			[global::Android.Runtime.Register ("getMedia", "()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdMedia;", "")]
 			get  {
 				const string __id = "getMedia.()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdMedia;";
@@ -164,7 +164,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? Price {
+		public unsafe string? Price {
 			[global::Android.Runtime.Register ("getPrice", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getPrice.()Ljava/lang/String;";
@@ -176,7 +176,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? Rating {
+		public unsafe string? Rating {
 			[global::Android.Runtime.Register ("getRating", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getRating.()Ljava/lang/String;";
@@ -190,7 +190,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? ReviewCount {
+		public unsafe string? ReviewCount {
 			[global::Android.Runtime.Register ("getReviewCount", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getReviewCount.()Ljava/lang/String;";
@@ -203,7 +203,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? Sponsored {
+		public unsafe string? Sponsored {
 			[global::Android.Runtime.Register ("getSponsored", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getSponsored.()Ljava/lang/String;";
@@ -215,7 +215,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? Title {
+		public unsafe string? Title {
 			[global::Android.Runtime.Register ("getTitle", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getTitle.()Ljava/lang/String;";
@@ -227,7 +227,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 		}
 
-		public string? Warning {
+		public unsafe string? Warning {
 			[global::Android.Runtime.Register ("getWarning", "()Ljava/lang/String;", "")]
 			get  {
 				const string __id = "getWarning.()Ljava/lang/String;";
@@ -310,7 +310,7 @@ namespace Com.Monetization.Ads.Mediation.Nativeads {
 			}
 
 			[global::Android.Runtime.Register ("build", "()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdAssets;", "")]
-			public MediatedNativeAdAssets? Build ()
+			public unsafe MediatedNativeAdAssets? Build ()
 			{
 				const string __id = "build.()Lcom/monetization/ads/mediation/nativeads/MediatedNativeAdAssets;";
 				try {
