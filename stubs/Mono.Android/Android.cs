@@ -1,11 +1,12 @@
 // Stand-in for the Android UI types of Mono.Android (Android.App, Content, OS.Bundle, Views, Webkit,
 // Widget, Text, Util) that the Android head calls. There is no Android here: activities and views
-// are plain objects whose lifecycle the host in stubs/Xamarin.Forms.Platform.Android drives.
+// are Java.Lang.Object peers in memory whose lifecycle the host in
+// stubs/Xamarin.Forms.Platform.Android drives.
 using System;
 
 namespace Android.Content
 {
-    public class Context
+    public class Context : Java.Lang.Object
     {
     }
 }
@@ -35,7 +36,7 @@ namespace Android.Content.Res
 
 namespace Android.OS
 {
-    public class Bundle
+    public class Bundle : Java.Lang.Object
     {
     }
 }
@@ -166,7 +167,7 @@ namespace Android.Views
     {
     }
 
-    public class View
+    public class View : Java.Lang.Object
     {
         public View(Context context)
         {
