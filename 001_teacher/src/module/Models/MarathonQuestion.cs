@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using System.Collections.Generic;
 
 namespace teacher.module.Models
@@ -9,6 +10,12 @@ namespace teacher.module.Models
     {
         public string id;
         public List<byte> answers = new List<byte>();
+
+        /// <summary>
+        /// The question this entry stands for, matched against QuestionItem.name.
+        /// </summary>
+        [JsonIgnore]
+        public string itemName => id;
     }
 
 }

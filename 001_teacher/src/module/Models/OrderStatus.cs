@@ -9,7 +9,8 @@ namespace teacher.module.Models
         Initial,
         OrderCreated,
         SentToPay,
-        Paid
+        Paid,
+        Accepted
     }
 
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using teacher.module.Services;
 using teacher.Services;
-using Utils;
 using Xamarin.Forms;
 
 namespace teacher.module.Models
@@ -51,6 +50,23 @@ namespace teacher.module.Models
 
         bool _disableRandom = false;
         public bool disableRandom { get => _disableRandom; set => _disableRandom = value; }
+
+        public List<string> tags;
+        public bool morphological;
+        public string special_type;
+        public string special_id;
+
+        [JsonIgnore]
+        public string name => id;
+        [JsonIgnore]
+        public QuestionTypeMask type => itemType;
+        [JsonIgnore]
+        public int type_mask => (int)itemType;
+
+        public bool HasTag(string tag)
+        {
+            return tags != null && tags.Contains(tag);
+        }
 
 
         [JsonIgnore]

@@ -1,0 +1,7 @@
+namespace teacher.module.Models
+{
+    public enum ExamAnswerMode
+    {
+        RefToMarkedAnswer
+    }
+}
