@@ -42,6 +42,18 @@ namespace teacher
         public static string menuAppName => string.Format("Репетитор-{0}, v{1}", DateTime.Now.Year, VersionTracking.CurrentVersion);
         public static string menuBuyCategory => "РАЗДЕЛ БЕСПЛАТНЫХ ПОДАРКОВ ";
 
+        public static string bookmarksName => "Закладки";
+        public static string notesName => "Заметки";
+        public static string qaName => "Вопросы и ответы";
+        public static string streaksName => "Серии";
+        public static string vocabName => "Словарь";
+        public static string menuProfile => "Профиль";
+        public static string menuLearn => "Учить";
+        public static string menuReviews => "Отзывы";
+        public static string menuAboutApp => "О приложении";
+        public static string menuDev => "Другие приложения";
+        public static Color MenuCategoryGradient => Color.FromHex("#2995b2");
+
         public static string menuBuyButton {
             get {
                 if(Device.RuntimePlatform == Device.Android)
@@ -63,6 +75,11 @@ namespace teacher
         public static string appConfigURL => "https://files.example/app_config/app_config.tch";
 
         public static string uniKey => "<UNI_KEY>";
+
+        /// <summary>
+        /// Stored as licence and session once the store reports the full version bought.
+        /// </summary>
+        public static string FirstLicenceRecord => "store_purchase";
 
         public static string androidMarketURL => "https://play.google.com/store/apps/details?id=" + AppInfo.PackageName;
 
@@ -134,6 +151,17 @@ namespace teacher
         public string disabled;
         public string message;
         public bool useFastBuy = false;
+
+        public string message_ads_watch_title = "Бесплатный доступ";
+        public string message_ads_watch = "Посмотрите короткое видео, чтобы открыть эту функцию.";
+        public string message_ads_watch_accept = "Смотреть";
+        public string message_ads_watch_cancel = "Отмена";
+        public string message_ads_loading = "Видео сейчас недоступно, попробуйте позже.";
+        public string common_close = "Закрыть";
+        public string rateUsNo = "Не сейчас";
+        public string rateUsOk = "Оценить";
+        public string contactString = "Чтобы получить код активации, напишите нам.";
+        public string contactButton = "Написать";
 
         public List<MenuLink> menuLinks = new List<MenuLink>();
 

@@ -16,6 +16,14 @@ namespace teacher.module.Services
     {
         static HttpClient client;
 
+        public static class AnalyticsService
+        {
+            public static void TrackError(string name, string details)
+            {
+                ApiManager.ReportError?.Invoke(name, new Exception(details));
+            }
+        }
+
         public static async Task<String> ReportMessage(string msg)
         {
             return await SendMessage(0, msg);

@@ -3,8 +3,6 @@ using System;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using teacher.module.Misc;
-using teacher.module.Model;
 using Xamarin.Essentials;
 
 namespace teacher.module.Services
