@@ -58,17 +58,20 @@ namespace teacher.module.Services
 
         public static void Remove(string key)
         {
-            Preferences.Remove(key);
+            Preferences.Set(key, (string)null);
         }
 
         // An empty value removes the key, so a getter gives null again.
         static void SetString(string key, string value)
         {
-            if (string.IsNullOrEmpty(value))
-                Preferences.Remove(key);
-            else
-                Preferences.Set(key, value);
+            Preferences.Set(key, string.IsNullOrEmpty(value) ? null : value);
         }
+
+        // Preferences is used through its string and long values only; flags are kept as 0/1.
+        static bool GetBool(string key, bool defaultValue) => Preferences.Get(key, defaultValue ? 1L : 0L) != 0;
+        static void SetBool(string key, bool value) => Preferences.Set(key, value ? 1L : 0L);
+        static int GetInt(string key, int defaultValue) => (int)Preferences.Get(key, (long)defaultValue);
+        static void SetInt(string key, int value) => Preferences.Set(key, (long)value);
 
         /// <summary>
         /// Resets the learning progress: per-question statistics of the loaded database,
@@ -82,13 +85,13 @@ namespace teacher.module.Services
                 foreach (var q in store.config.items)
                 {
                     RemoveItem(q);
-                    Preferences.Remove("item_favorite_" + q.id);
+                    Remove("item_favorite_" + q.id);
                 }
             }
-            Preferences.Remove("marathon_list");
-            Preferences.Remove("last_question_id");
-            Preferences.Remove("last_marathon_id");
-            Preferences.Remove("last_category_id");
+            Remove("marathon_list");
+            Remove("last_question_id");
+            Remove("last_marathon_id");
+            Remove("last_category_id");
             return Task.CompletedTask;
         }
 
@@ -99,12 +102,12 @@ namespace teacher.module.Services
         /// </summary>
         public static int colorTheme
         {
-            get => Preferences.Get("color_theme", 0);
+            get => GetInt("color_theme", 0);
             set
             {
                 if (value == colorTheme)
                     return;
-                Preferences.Set("color_theme", value);
+                SetInt("color_theme", value);
                 ApplyColorTheme();
                 onColorThemeChanged?.Invoke();
             }
@@ -152,9 +155,9 @@ namespace teacher.module.Services
             return last != null;
         }
 
-        public static bool GetTerms() => Preferences.Get("terms", false);
+        public static bool GetTerms() => GetBool("terms", false);
 
-        public static void SetTerms(bool accepted) => Preferences.Set("terms", accepted);
+        public static void SetTerms(bool accepted) => SetBool("terms", accepted);
 
         #endregion
 
@@ -241,13 +244,13 @@ namespace teacher.module.Services
 
         public static bool atLeastOneSuccessExamPassed
         {
-            get => Preferences.Get("exam_passed", false);
-            set => Preferences.Set("exam_passed", value);
+            get => GetBool("exam_passed", false);
+            set => SetBool("exam_passed", value);
         }
 
         public static bool IsRateUsEnabled()
         {
-            return AppConfig.current.showRateUs && !Preferences.Get("rate_us_disabled", false) && (AppConfig.current.freeRateUs || IsFullVersion());
+            return AppConfig.current.showRateUs && !GetBool("rate_us_disabled", false) && (AppConfig.current.freeRateUs || IsFullVersion());
         }
 
         /// <summary>
@@ -257,34 +260,34 @@ namespace teacher.module.Services
         {
             if (!IsRateUsEnabled() || !atLeastOneSuccessExamPassed)
                 return false;
-            var count = Preferences.Get("rate_us_counter", 0) + 1;
-            Preferences.Set("rate_us_counter", count);
+            var count = GetInt("rate_us_counter", 0) + 1;
+            SetInt("rate_us_counter", count);
             return AppConfig.current.rateUsInterval <= 1 || count % AppConfig.current.rateUsInterval == 0;
         }
 
-        public static void DisableRateUs() => Preferences.Set("rate_us_disabled", true);
+        public static void DisableRateUs() => SetBool("rate_us_disabled", true);
 
         #endregion
 
         #region Per-question statistics
 
-        public static int GetItemDone(QuestionItem q) => Preferences.Get("item_done_" + q.id, 0);
-        public static void SetItemDone(QuestionItem q, int done) => Preferences.Set("item_done_" + q.id, done);
+        public static int GetItemDone(QuestionItem q) => GetInt("item_done_" + q.id, 0);
+        public static void SetItemDone(QuestionItem q, int done) => SetInt("item_done_" + q.id, done);
 
-        public static int GetItemErrors(QuestionItem q) => Preferences.Get("item_errors_" + q.id, 0);
-        public static void SetItemErrors(QuestionItem q, int errors) => Preferences.Set("item_errors_" + q.id, errors);
+        public static int GetItemErrors(QuestionItem q) => GetInt("item_errors_" + q.id, 0);
+        public static void SetItemErrors(QuestionItem q, int errors) => SetInt("item_errors_" + q.id, errors);
 
-        public static int GetItemTries(QuestionItem q) => Preferences.Get("item_tries_" + q.id, 0);
-        public static void SetItemTries(QuestionItem q, int tries) => Preferences.Set("item_tries_" + q.id, tries);
+        public static int GetItemTries(QuestionItem q) => GetInt("item_tries_" + q.id, 0);
+        public static void SetItemTries(QuestionItem q, int tries) => SetInt("item_tries_" + q.id, tries);
 
-        public static bool GetItemFavorite(QuestionItem q) => Preferences.Get("item_favorite_" + q.id, false);
+        public static bool GetItemFavorite(QuestionItem q) => GetBool("item_favorite_" + q.id, false);
 
         public static void SetItemFavorite(QuestionItem q, bool itemFavorite)
         {
             if (itemFavorite)
-                Preferences.Set("item_favorite_" + q.id, true);
+                SetBool("item_favorite_" + q.id, true);
             else
-                Preferences.Remove("item_favorite_" + q.id);
+                Remove("item_favorite_" + q.id);
         }
 
         /// <summary>
@@ -292,9 +295,9 @@ namespace teacher.module.Services
         /// </summary>
         public static void RemoveItem(QuestionItem q)
         {
-            Preferences.Remove("item_done_" + q.id);
-            Preferences.Remove("item_errors_" + q.id);
-            Preferences.Remove("item_tries_" + q.id);
+            Remove("item_done_" + q.id);
+            Remove("item_errors_" + q.id);
+            Remove("item_tries_" + q.id);
         }
 
         public static List<QuestionItem> GetFavoriteItems()
@@ -331,9 +334,9 @@ namespace teacher.module.Services
             SetBookmarks(bookmarks);
         }
 
-        public static bool GetCategorySelected(QuestionTypeMask mask, bool defaultValue) => Preferences.Get("category_selected_" + (int)mask, defaultValue);
+        public static bool GetCategorySelected(QuestionTypeMask mask, bool defaultValue) => GetBool("category_selected_" + (int)mask, defaultValue);
 
-        public static void SetCategorySelected(QuestionTypeMask mask, bool selected) => Preferences.Set("category_selected_" + (int)mask, selected);
+        public static void SetCategorySelected(QuestionTypeMask mask, bool selected) => SetBool("category_selected_" + (int)mask, selected);
 
         #endregion
 
@@ -341,42 +344,42 @@ namespace teacher.module.Services
 
         public static int imageSize
         {
-            get => Preferences.Get("image_size", 200);
-            set => Preferences.Set("image_size", value);
+            get => GetInt("image_size", 200);
+            set => SetInt("image_size", value);
         }
 
         public static int mainFontSize
         {
-            get => Preferences.Get("main_font_size", 18);
+            get => GetInt("main_font_size", 18);
             set
             {
                 if (value == mainFontSize)
                     return;
-                Preferences.Set("main_font_size", value);
+                SetInt("main_font_size", value);
                 onMainFontSizeChanged?.Invoke(value);
             }
         }
 
         public static int secondaryFontSize
         {
-            get => Preferences.Get("secondary_font_size", 14);
+            get => GetInt("secondary_font_size", 14);
             set
             {
                 if (value == secondaryFontSize)
                     return;
-                Preferences.Set("secondary_font_size", value);
+                SetInt("secondary_font_size", value);
                 onSecondaryFontSizeChanged?.Invoke(value);
             }
         }
 
         public static int literatureFontSize
         {
-            get => Preferences.Get("literature_font_size", 18);
+            get => GetInt("literature_font_size", 18);
             set
             {
                 if (value == literatureFontSize)
                     return;
-                Preferences.Set("literature_font_size", value);
+                SetInt("literature_font_size", value);
                 onLiteratureFontSizeChanged?.Invoke(value);
             }
         }
@@ -386,8 +389,8 @@ namespace teacher.module.Services
         /// </summary>
         public static int questionBlockSize
         {
-            get => Preferences.Get("question_block_size", ProjectSettings.defaultBlockSize);
-            set => Preferences.Set("question_block_size", value);
+            get => GetInt("question_block_size", ProjectSettings.defaultBlockSize);
+            set => SetInt("question_block_size", value);
         }
 
         /// <summary>
@@ -395,8 +398,8 @@ namespace teacher.module.Services
         /// </summary>
         public static int lastCategoryId
         {
-            get => Preferences.Get("last_category_id", -1);
-            set => Preferences.Set("last_category_id", value);
+            get => GetInt("last_category_id", -1);
+            set => SetInt("last_category_id", value);
         }
 
         /// <summary>
@@ -423,56 +426,56 @@ namespace teacher.module.Services
 
         public static bool useFullCategories
         {
-            get => Preferences.Get("use_full_categories", false);
-            set => Preferences.Set("use_full_categories", value);
+            get => GetBool("use_full_categories", false);
+            set => SetBool("use_full_categories", value);
         }
 
         public static bool autoFindNext
         {
-            get => Preferences.Get("auto_find_next", true);
-            set => Preferences.Set("auto_find_next", value);
+            get => GetBool("auto_find_next", true);
+            set => SetBool("auto_find_next", value);
         }
 
         public static bool autoScrollToComment
         {
-            get => Preferences.Get("auto_scroll_to_comment", true);
-            set => Preferences.Set("auto_scroll_to_comment", value);
+            get => GetBool("auto_scroll_to_comment", true);
+            set => SetBool("auto_scroll_to_comment", value);
         }
 
         public static bool autoSelectRightAnswer
         {
-            get => Preferences.Get("auto_select_right_answer", false);
-            set => Preferences.Set("auto_select_right_answer", value);
+            get => GetBool("auto_select_right_answer", false);
+            set => SetBool("auto_select_right_answer", value);
         }
 
         public static bool randomizeAnswers
         {
-            get => Preferences.Get("randomize_answers", false);
-            set => Preferences.Set("randomize_answers", value);
+            get => GetBool("randomize_answers", false);
+            set => SetBool("randomize_answers", value);
         }
 
         public static bool scrollByVolumeButtons
         {
-            get => Preferences.Get("scroll_by_volume_buttons", false);
-            set => Preferences.Set("scroll_by_volume_buttons", value);
+            get => GetBool("scroll_by_volume_buttons", false);
+            set => SetBool("scroll_by_volume_buttons", value);
         }
 
         public static bool showLearningInMenu
         {
-            get => Preferences.Get("show_learning_in_menu", true);
+            get => GetBool("show_learning_in_menu", true);
             set
             {
                 if (value == showLearningInMenu)
                     return;
-                Preferences.Set("show_learning_in_menu", value);
+                SetBool("show_learning_in_menu", value);
                 onLearningInMenuChanged?.Invoke();
             }
         }
 
         public static bool showRightAnswerInExamErrors
         {
-            get => Preferences.Get("show_right_answer_in_exam_errors", true);
-            set => Preferences.Set("show_right_answer_in_exam_errors", value);
+            get => GetBool("show_right_answer_in_exam_errors", true);
+            set => SetBool("show_right_answer_in_exam_errors", value);
         }
 
         /// <summary>
@@ -480,32 +483,32 @@ namespace teacher.module.Services
         /// </summary>
         public static bool useExamErrors
         {
-            get => Preferences.Get("use_exam_errors", true);
-            set => Preferences.Set("use_exam_errors", value);
+            get => GetBool("use_exam_errors", true);
+            set => SetBool("use_exam_errors", value);
         }
 
         public static bool carouselTipsShown
         {
-            get => Preferences.Get("carousel_tips_shown", false);
-            set => Preferences.Set("carousel_tips_shown", value);
+            get => GetBool("carousel_tips_shown", false);
+            set => SetBool("carousel_tips_shown", value);
         }
 
         public static bool documentsTipsShown
         {
-            get => Preferences.Get("documents_tips_shown", false);
-            set => Preferences.Set("documents_tips_shown", value);
+            get => GetBool("documents_tips_shown", false);
+            set => SetBool("documents_tips_shown", value);
         }
 
         public static bool marathonFromErrorsTipShown
         {
-            get => Preferences.Get("marathon_from_errors_tip_shown", false);
-            set => Preferences.Set("marathon_from_errors_tip_shown", value);
+            get => GetBool("marathon_from_errors_tip_shown", false);
+            set => SetBool("marathon_from_errors_tip_shown", value);
         }
 
         public static bool questionBlocksTipsShown
         {
-            get => Preferences.Get("question_blocks_tips_shown", false);
-            set => Preferences.Set("question_blocks_tips_shown", value);
+            get => GetBool("question_blocks_tips_shown", false);
+            set => SetBool("question_blocks_tips_shown", value);
         }
 
         #endregion
@@ -520,8 +523,8 @@ namespace teacher.module.Services
 
         public static int adsShowCount
         {
-            get => Preferences.Get("ads_show_count", 0);
-            set => Preferences.Set("ads_show_count", value);
+            get => GetInt("ads_show_count", 0);
+            set => SetInt("ads_show_count", value);
         }
 
         /// <summary>
@@ -538,7 +541,7 @@ namespace teacher.module.Services
             return id;
         }
 
-        public static void SetEstimatedRequestCntPerDay(int count) => Preferences.Set("estimated_request_cnt_per_day", count);
+        public static void SetEstimatedRequestCntPerDay(int count) => SetInt("estimated_request_cnt_per_day", count);
 
         #endregion
     }
