@@ -13,13 +13,9 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using teacher.module;
 using Newtonsoft.Json.Linq;
-using static teacher.module.Models.TableMag;
-using static teacher.module.Models.ActiveLesson;
-using static teacher.module.ExamResult;
 using teacher.module.Services;
 using Plugin.StoreReview.Abstractions;
 using Plugin.StoreReview;
-using teacher.module.Game;
 using System.Runtime.CompilerServices;
 
 namespace teacher.Views
@@ -116,8 +112,8 @@ namespace teacher.Views
                 // the config does not duplicate them.
                 menu.items.Clear();
             }
-            c.menuLinks.ForEach(ConfigureMenuLinks);
-            ConfigureFooter(c);
+            c.menuLinks.ForEach(onLink);
+            StarterPackCounter(c);
         }
 
         public static void OpenRateUs()

@@ -11,6 +11,9 @@ namespace teacher.Views
 {
 	public partial class MenuPage : BaseContentPage
 	{
+		// The highlighted menu row, cleared before the next tap.
+		Layout currentMenuItemBackground;
+
 		/// <summary>
 		/// Press feedback: jumps to 98% scale and 25% opacity, then eases back. Opacity rises 0.05
 		/// per pass; only passes below 0.5 wait 10 ms, so the fade takes about five delayed steps,

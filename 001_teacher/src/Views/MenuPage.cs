@@ -225,6 +225,14 @@ namespace teacher.Views
                 }, c.name, "category_learning", "learning", null, 0, 1, "category_learning");
         }
 
+        /// <summary>
+        /// The learn entry opens menu id 1, the learn mode selector or allQuestionsClickOverride.
+        /// </summary>
+        void StartLearning()
+        {
+            rootPage.NavigateFromMenu(1);
+        }
+
 		async void OnTapped_showLearningInMenu()
         {
 			// The preference toggles and the event is reported only when the user confirms.
@@ -270,10 +278,10 @@ namespace teacher.Views
         {
             // Clears the previous highlight before the tap animation so two rows are never marked
             // at once.
-            if (selectedLayout != null)
-                selectedLayout.BackgroundColor = Color.Transparent;
-            selectedLayout = null;
-            await OnTapped(sender as Layout);
+            if (currentMenuItemBackground != null)
+                currentMenuItemBackground.BackgroundColor = Color.Transparent;
+            currentMenuItemBackground = null;
+            await AnimateClick(sender as Layout);
             // Not awaited, so this handler returns before navigation finishes.
             rootPage.NavigateFromMenu(10);
         }

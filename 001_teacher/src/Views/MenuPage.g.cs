@@ -22,7 +22,7 @@ namespace teacher.Views {
 					row.SetBinding(VisualElement.ScaleProperty, new Binding(M4xyyyJzTRpsnc5B5Lj.sIGj6DJn7FFA2BZlioK.y4DAk8VWtc(~581921092 ^ -581923039)));
 
 					var tap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-					tap.Tapped += root.H9wRftduHt;
+					tap.Tapped += root.anyItemSelected;
 					row.GestureRecognizers.Add(tap);
 
 					var icon = new Image { Margin = new Thickness(10, 0, 0, 0) };

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using teacher.module.Extensions;
 using teacher.module.Models;
 using teacher.module.ViewModels;
-using teacher.Models;
 using teacher.module.Services;
 using teacher.Services;
 using teacher.module.Views;
@@ -16,7 +15,6 @@ using System.Collections.ObjectModel;
 using teacher.Services;
 using Xamarin.Essentials;
 using Rg.Plugins.Popup.Services;
-using teacher.module.Components;
 
 namespace teacher.Views
 {
@@ -122,8 +120,8 @@ namespace teacher.Views
             // Each handler is removed before it is added so that building a second page does not
             // double-subscribe on these static events. The learning-in-menu handler is added
             // without this guard.
-            AppConfig.onChanged -= OnConfigChanged;
-            AppConfig.onChanged += OnConfigChanged;
+            AppConfig.onChanged -= OnConfigRead;
+            AppConfig.onChanged += OnConfigRead;
 
             Prefs.onDatabaseChanged -= HandleDatabaseChanged;
             Prefs.onDatabaseChanged += HandleDatabaseChanged;
@@ -149,7 +147,7 @@ namespace teacher.Views
 
             HandleDatabaseChanged();
 
-            OnConfigChanged(AppConfig.current);
+            OnConfigRead(AppConfig.current);
 
             ReloadMenuItems();
 
@@ -200,7 +198,7 @@ namespace teacher.Views
             }
 
             var list = Prefs.GetBookmarks();
-            list.list.ForEach(AddBookmarkItem);
+            list.list.ForEach(onLearning);
         }
 
         void Prefs_onLearningInMenuChanged()
@@ -213,7 +211,7 @@ namespace teacher.Views
                 // The learning category is shown only when the preference is on and the current
                 // config has at least one item.
                 learningGV.visibleInMenu = Prefs.showLearningInMenu && DependencyService.Get<MockDataStore>().config.items.Count > 0;
-                learningGV.action = OpenLearning;
+                learningGV.action = OnTapped_showLearningInMenu;
             }
         }
 
@@ -224,7 +222,7 @@ namespace teacher.Views
         /// </summary>
         ~MenuPage()
         {
-            AppConfig.onChanged -= OnConfigChanged;
+            AppConfig.onChanged -= OnConfigRead;
             Prefs.onDatabaseChanged -= HandleDatabaseChanged;
             Prefs.onLearningInMenuChanged -= Prefs_onLearningInMenuChanged;
             Prefs.onBookmarksChanged -= Prefs_onBookmarksChanged;
@@ -300,7 +298,7 @@ namespace teacher.Views
 
             // Menu items from the configuration load last, so they can join or follow the
             // categories created above.
-            DependencyService.Get<MockDataStore>().config.cfg.menuItems.ForEach(LoadCustomMenuElementInfo);
+            DependencyService.Get<MockDataStore>().config.cfg.menuItems.ForEach(onMenuElement);
         }
 
         public void RegisterCustomLink(string url, string name, ImageSource img)

@@ -31,12 +31,25 @@ namespace teacher.module.Views
         private string m_HintAuthor;
         public string hintAuthor { get => m_HintAuthor; set { m_HintAuthor = value; OnPropertyChanged(); } }
 
+        /// <summary>
+        /// The app name, read from ProjectSettings.
+        /// </summary>
+        public string appName => ProjectSettings.menuAppName;
+
+        /// <summary>
+        /// The description of the current database.
+        /// </summary>
+        public string subTitle => DependencyService.Get<teacher.Services.MockDataStore>().config.cfg.dbDescription;
+
+        /// <summary>
+        /// The continue card's text; empty, which hides the card, when there is nothing to continue.
+        /// </summary>
+        public string continueText => continueQuestion == null ? "" : continueMode + continueQuestion.question;
+
         private bool isWaitingClickContinue;
 
         public BaseLandingPage()
         {
-            InitializeComponent();
-
             isFirstRun = Prefs.IsFirstStart();
             if (Device.RuntimePlatform == Device.Android)
             {

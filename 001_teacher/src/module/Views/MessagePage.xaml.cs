@@ -98,7 +98,11 @@ namespace teacher.module.Views
             msg.webView.HeightRequest = heightRequest;
             await PopupNavigation.Instance.PushAsync(msg);
         }
-        public static async Task<bool> Show(string title, string text, string yes, string no, int size = 340, bool useLabel = false)
+        /// <summary>
+        /// Every caller of closeDelay and canClose passes -1 and true: no delay, and the popup
+        /// closes through its buttons.
+        /// </summary>
+        public static async Task<bool> Show(string title, string text, string yes, string no, int size = 340, bool useLabel = false, int closeDelay = -1, bool canClose = true)
         {
             var msg = new MessagePage(title, text, null, useLabel);
             msg.showYesNo = true;

@@ -25,8 +25,16 @@ namespace teacher.module.Views
             public string text;
         }
 
+        // The state of the image search below.
+        string oldVal;
+        int imgIndex, imgCount;
+        bool allowPaging;
+
         protected override async void OnAppearing()
         {
+            base.OnAppearing();
+            HighlightSearchedWord();
+
             if (!Prefs.IsFullVersion())
             {
                 if (ProjectSettings.paidFeatures.Contains(PaidFeature.Literature))
@@ -86,14 +94,14 @@ namespace teacher.module.Views
 
         async void OnEntry(object sender, EventArgs e)
         {
-            if (Entry.Text != oldVal)
+            if (inputEntry.Text != oldVal)
             {
                 imgIndex = 0;
                 await CountImage();
                 // Everything but ASCII letters and spaces is stripped, so digits and accented
                 // input never reach the script; the replacements then restore a few Vietnamese
                 // words typed without diacritics.
-                string t = new Regex(@"[^a-z A-Z]").Replace(Entry.Text, "");
+                string t = new Regex(@"[^a-z A-Z]").Replace(inputEntry.Text, "");
                 t = t.Replace("so", "số").Replace("hinh", "hình").Replace("bieu", "biểu")
                     .Replace("muc", "mục");
                 // Nothing searchable left after filtering: the previous match state was already
@@ -105,18 +113,18 @@ namespace teacher.module.Views
                 int val;
                 // A result that does not parse as an integer is treated as no matches and the
                 // search UI is hidden.
-                if (int.TryParse(await WebView.EvaluateJavaScriptAsync(TrimScript(script)),
+                if (int.TryParse(await webView.EvaluateJavaScriptAsync(EscapeScript(script)),
                     out val))
                 {
                     imgCount = val;
                     if (imgIndex < imgCount)
-                        OnPageInit(sender, e);
+                        OnFindNext(sender, e);
                     else
-                        HideSearch();
+                        hideFindInPage();
                 }
                 else
                 {
-                    HideSearch();
+                    hideFindInPage();
                 }
             }
             else
@@ -124,18 +132,18 @@ namespace teacher.module.Views
                 // Same text submitted again steps on through the existing matches instead of
                 // searching anew.
                 if (imgIndex < imgCount)
-                    OnPageInit(sender, e);
+                    OnFindNext(sender, e);
                 else
-                    HideSearch();
+                    hideFindInPage();
             }
-            oldVal = Entry.Text;
+            oldVal = inputEntry.Text;
         }
 
         async void OnFindNext(object sender, EventArgs e)
         {
             string script = "nextImage(" + imgIndex.ToString() + ")";
-            await WebView.EvaluateJavaScriptAsync(TrimScript(script));
-            HideSearch();
+            await webView.EvaluateJavaScriptAsync(EscapeScript(script));
+            hideFindInPage();
             // Wraps back to the first match; imgCount must be above zero here or the modulo
             // throws.
             imgIndex = (imgIndex + 1) % imgCount;
@@ -151,31 +159,31 @@ namespace teacher.module.Views
             // Resetting oldVal makes the next submit count as a new query even if the text is
             // unchanged.
             allowPaging = false;
-            Entry.Text = null;
+            inputEntry.Text = null;
             oldVal = null;
-            HideSearch();
+            hideFindInPage();
             await CountImage();
             if (focus)
-                Entry.Focus();
+                inputEntry.Focus();
         }
 
         async Task<string> Validate()
         {
             string script = "getTextRange(" + imgIndex.ToString() + ")";
-            return await WebView.EvaluateJavaScriptAsync(TrimScript(script));
+            return await webView.EvaluateJavaScriptAsync(EscapeScript(script));
         }
 
         async Task<string> ValidateNext()
         {
             string script = "getNextTextRange(" + imgIndex.ToString() + ")";
-            return await WebView.EvaluateJavaScriptAsync(TrimScript(script));
+            return await webView.EvaluateJavaScriptAsync(EscapeScript(script));
         }
 
         async Task CountImage()
         {
             string script = "countImage()";
             int val;
-            if (int.TryParse(await WebView.EvaluateJavaScriptAsync(TrimScript(script)),
+            if (int.TryParse(await webView.EvaluateJavaScriptAsync(EscapeScript(script)),
                 out val))
             {
                 imgCount = val;

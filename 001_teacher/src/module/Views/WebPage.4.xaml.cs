@@ -14,6 +14,18 @@ namespace teacher.module.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WebPage : BaseContentPage
     {
+        bool isPageLoaded, isPageLoadedInJS;
+
+        /// <summary>
+        /// A script that puts the literature font size into the loaded page as a style element
+        /// with the given id, replacing an earlier one.
+        /// </summary>
+        string injectCSS(string id)
+        {
+            return "var s = document.getElementById('" + id + "') || document.head.appendChild(document.createElement('style'));" +
+                "s.id = '" + id + "'; s.innerHTML = 'body { font-size: " + literatureFontSize + "px; }';";
+        }
+
         private async void OnSearch(object sender, EventArgs e)
         {
             if (!Prefs.IsFullVersion() && ProjectSettings.paidFeatures.Contains(PaidFeature.LiteratureSearchAndBookmarks))
@@ -35,14 +47,14 @@ namespace teacher.module.Views
             {
                 hideFindInPage();
 #pragma warning disable
-                sSearch.IsEnabled = false;
-                sSearch.IsEnabled = true;
+                inputEntry.IsEnabled = false;
+                inputEntry.IsEnabled = true;
 #pragma warning restore
                 lastFindText = null;
             }
             else
             {
-                sSearch.Focus();
+                inputEntry.Focus();
             }
         }
 
@@ -55,14 +67,14 @@ namespace teacher.module.Views
                 Prefs.documentsTipsShown = true;
                 await MessagePage.Show("Советуем Вам пользоваться строкой поиска!", "", "Спасибо");
             }
-            string oldUrl = await wvPage.EvaluateJavaScriptAsync("document.URL");
-            wvPage.Source = new HtmlWebViewSource() { Html = insertCSS(page.html, literatureFontSize) };
+            string oldUrl = await webView.EvaluateJavaScriptAsync("document.URL");
+            webView.Source = new HtmlWebViewSource() { Html = InsertStyle(page.html, literatureFontSize) };
 
             int iter = 0;
             string newUrl = "";
             while (iter++ <= 10)
             {
-                newUrl = await wvPage.EvaluateJavaScriptAsync("document.URL");
+                newUrl = await webView.EvaluateJavaScriptAsync("document.URL");
                 if (oldUrl != newUrl)
                     break;
                 await Task.Delay(100);
@@ -73,7 +85,7 @@ namespace teacher.module.Views
                 await Task.Delay(300);
             }
 
-            await wvPage.EvaluateJavaScriptAsync(injectCSS("wtf"));
+            await webView.EvaluateJavaScriptAsync(injectCSS("wtf"));
 
             isPageLoadedInJS = true;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Threading.Tasks;
@@ -84,13 +85,6 @@ namespace teacher.module.Views
                 await webView.EvaluateJavaScriptAsync(EscapeScript(script));
                 return;
             }
-        }
-
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-
-            HighlightSearchedWord();
         }
 
         public async void OpenBookmark(string position)
@@ -378,6 +372,96 @@ namespace teacher.module.Views
         void BookmarkClicked(object sender, EventArgs e)
         {
             AddBookmark();
+        }
+
+        /// <summary>
+        /// Shows the page. InsertStyle's markers are blank, so the literature font size goes on a
+        /// plain wrapper; the result is kept in html until the font size changes.
+        /// </summary>
+        void UpdateHtml()
+        {
+            if (html == null)
+                html = "<div style=\"font-size:" + literatureFontSize + "px\">" + page.html + "</div>";
+            webView.Source = new HtmlWebViewSource { Html = html };
+            loaded = true;
+        }
+
+        string lastFindText;
+
+        /// <summary>
+        /// Submitting the same text again steps to the next match; a new text starts at the first.
+        /// </summary>
+        void OnSubmit(object sender, EventArgs e)
+        {
+            if (inputEntry.Text == lastFindText && foundCount > 0)
+                foundIndex = (foundIndex + 1) % foundCount;
+            else
+                foundIndex = 0;
+            lastFindText = inputEntry.Text;
+            HighlightSearchedWord();
+        }
+
+        /// <summary>
+        /// Counts the searched text in the page, without tags and ignoring case, shows the position
+        /// and lets the browser select the current match. Nothing happens before a search.
+        /// </summary>
+        async void HighlightSearchedWord()
+        {
+            if (string.IsNullOrEmpty(lastFindText))
+                return;
+            var text = System.Net.WebUtility.HtmlDecode(Regex.Replace(page.html ?? "", "<[^>]*>", " "));
+            foundCount = Regex.Matches(text, Regex.Escape(lastFindText), RegexOptions.IgnoreCase).Count;
+            if (foundIndex >= foundCount)
+                foundIndex = 0;
+            UpdatePositions();
+            if (foundCount > 0)
+                await webView.EvaluateJavaScriptAsync(EscapeScript("window.getSelection().removeAllRanges(); for (var i = 0; i <= " + foundIndex + "; i++) window.find('" +
+                    lastFindText.Replace("\\", "\\\\").Replace("'", "\\'") + "');"));
+        }
+
+        /// <summary>
+        /// Clears the search marks: the count, the position label and the browser's selection.
+        /// </summary>
+        async void hideFindInPage()
+        {
+            foundCount = 0;
+            foundIndex = 0;
+            labelPostion.Text = null;
+            await webView.EvaluateJavaScriptAsync("window.getSelection().removeAllRanges()");
+        }
+
+        /// <summary>
+        /// The text selected in the browser, or an empty string.
+        /// </summary>
+        async Task<string> GetSelectedText()
+        {
+            return await webView.EvaluateJavaScriptAsync("window.getSelection().toString()") ?? "";
+        }
+
+        /// <summary>
+        /// Gives the browser the focus or takes it away, e.g. before another page opens over it.
+        /// </summary>
+        Task UpdateFocus(bool focus)
+        {
+            if (focus)
+                webView.Focus();
+            else
+                webView.Unfocus();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Describes the text at the top of the visible part as a TextJson object: the scroll
+        /// offsets as keys and the text of the element found there.
+        /// </summary>
+        async Task<string> GetVisibleInTextObject()
+        {
+            return await webView.EvaluateJavaScriptAsync(EscapeScript(@"(function() {
+                var el = document.elementFromPoint(10, 10) || document.body;
+                return JSON.stringify({ startKey: String(window.scrollY), startTextIndex: '0',
+                    endKey: String(window.scrollY + window.innerHeight), endTextIndex: '0',
+                    startOffset: '0', endOffset: '0', text: el.innerText });
+            })()"));
         }
     }
 }
