@@ -15,7 +15,6 @@ namespace teacher.Views {
     using teacher.module.Models;
 
 
-    [Xamarin.Forms.Xaml.XamlFilePath(@"local\LandingPage.xaml")]
     [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class LandingPage : teacher.module.Views.BaseLandingPage {
         private bool showExamValue;

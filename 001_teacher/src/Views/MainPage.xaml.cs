@@ -59,7 +59,8 @@ namespace teacher.Views
 		private async void StartNavigation()
 		{
 			await NavigateFromMenu(5);
-			CheckFirstStartAndGDRP();
+			// The dialogs are popups over the main page, so they wait until this page has become it.
+			Device.BeginInvokeOnMainThread(CheckFirstStartAndGDRP);
 		}
 		private async void CheckFirstStartAndGDRP()
 		{

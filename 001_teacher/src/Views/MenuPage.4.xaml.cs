@@ -13,6 +13,7 @@ namespace teacher.Views
 	public partial class MenuPage : INotifyPropertyChanged
     {
         // The topic bar of MenuPage.xaml binds these; nothing opens a topic, so the bar stays hidden.
+        MenuPage root => this;
         public string title { get => _title; set => SetProperty(ref _title, value); } string _title;
         public string tema { get => _tema; set => SetProperty(ref _tema, value); } string _tema;
         public System.Collections.IEnumerable topic { get => _topic; set => SetProperty(ref _topic, value); } System.Collections.IEnumerable _topic;

@@ -76,7 +76,7 @@ namespace teacher.module.Views
             try
             {
                 // The hints file is optional; if it is absent, the hint fields stay unset.
-                var hintfile = source.files.GetValueOrDefault("hints_pack.bin");
+                source.files.TryGetValue("hints_pack.bin", out var hintfile);
                 if (hintfile != null)
                 {
                     var fms = new System.IO.MemoryStream();

@@ -11,7 +11,6 @@ using System.Linq;
 
 namespace teacher.module.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WebPage : BaseContentPage
     {
         class TextJson

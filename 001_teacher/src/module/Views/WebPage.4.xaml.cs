@@ -11,7 +11,6 @@ using Xamarin.Forms.Xaml;
 
 namespace teacher.module.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WebPage : BaseContentPage
     {
         bool isPageLoaded, isPageLoadedInJS;
