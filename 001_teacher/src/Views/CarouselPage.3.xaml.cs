@@ -15,7 +15,6 @@ using TTextAlignment = Xamarin.Forms.TextAlignment;
 
 namespace teacher.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CarouselPage : BaseContentPage
     {
         public class CarouselItemAnswer : BaseViewModel
@@ -258,7 +257,7 @@ namespace teacher.Views
         {
             // A marathon is matched by creation date and name together, not by reference, so an
             // equal copy loaded separately still counts as the current one.
-            return m.dateCreated == BjQoXT6uxd.dateCreated && m.name == BjQoXT6uxd.name;
+            return m.dateCreated == _marathon.dateCreated && m.name == _marathon.name;
         }
     }
 }

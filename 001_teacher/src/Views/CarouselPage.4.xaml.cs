@@ -14,29 +14,27 @@ using FFImageLoading.Forms;
 using Xamarin.CommunityToolkit.Extensions;
 
 using Xamarin.Essentials;
-using teacher.Views.Popups;
 using System.Threading.Tasks;
-using teacher.module.Views.Popups;
-using teacher.module.Helpers;
-using Xamarin.Forms.PinchZoomImage;
 
 namespace teacher.Views
 {
     public partial class CarouselPage : BaseContentPage
-    {       
+    {
+        bool startCategory;
+
         async void CarouselView_CurrentItemChanged(object sender, CurrentItemChangedEventArgs e)
         {
             if (e.CurrentItem != null)
             {
                 // Progress is saved only outside a plain category start, or inside a marathon. A
                 // marathon is keyed by its dateCreated and -1 means no marathon.
-                if (!startCategory || marathon != null)
+                if (!startCategory || _marathon != null)
                 {
                     Prefs.lastQuestionId = ((CarouselItem)e.CurrentItem).dataItem.id;
-                    Prefs.lastMarathonId = marathon != null ? marathon.dateCreated : -1;
+                    Prefs.lastMarathonId = _marathon != null ? _marathon.dateCreated : -1;
                 }
                 // Free users may see only items at index 0–4; index 5 or later triggers the offer.
-                // Returning after the offer skips saving scale and currentItem, so the carousel
+                // Returning after the offer skips saving scale and lastItem, so the carousel
                 // stays on the last allowed question.
                 if (!Prefs.IsFullVersion() && ProjectSettings.paidFeatures.Contains(PaidFeature.Questions) && list.IndexOf(e.CurrentItem as CarouselItem) >= 5)
                 {
@@ -52,13 +50,13 @@ namespace teacher.Views
                         await Navigation.PopAsync();
                     // Snaps back without animation to the previously shown question, or to the
                     // first one if none was shown yet, so the locked item is not left on screen.
-                    ScrollTo(currentItem != null ? list.IndexOf(currentItem) : 0, false, false);
+                    ScrollTo(lastItem != null ? list.IndexOf(lastItem) : 0, false, false);
                     return;
                 }
 
                 showNextButton = false;
-                currentItem = e.CurrentItem as CarouselItem;
-                Title = currentItem.dataItem.categoryWithType;
+                lastItem = e.CurrentItem as CarouselItem;
+                Title = lastItem.dataItem.categoryWithType;
 
                 foreach (var item in list)
                 {
@@ -68,7 +66,7 @@ namespace teacher.Views
                         item.scale = 1.2f;
                 }
 
-                ScrollTo(list.IndexOf(currentItem), false, true);
+                ScrollTo(list.IndexOf(lastItem), false, true);
             }
         }
         async void AnswerFrame_Tapped(object sender, EventArgs e)
@@ -89,10 +87,9 @@ namespace teacher.Views
                 if (answer.owner.marathonQuestion != null)
                 {
                     answer.owner.marathonQuestion.answers.Clear();
-                    // Marathon answers are stored as one-based keys, so the third answer in the
-                    // list is saved as "a3". The list is rebuilt from every marked answer, not
-                    // appended.
-                    answer.owner.answers.ForEach(x => { if (x.marked) answer.owner.marathonQuestion.answers.Add($"a{x.owner.answers.IndexOf(x) + 1}"); });
+                    // Marathon answers are stored as zero-based answer indexes. The list is
+                    // rebuilt from every marked answer, not appended.
+                    answer.owner.answers.ForEach(x => { if (x.marked) answer.owner.marathonQuestion.answers.Add((byte)x.owner.answers.IndexOf(x)); });
                 }
 
                 // sortedRightAnswers holds zero-based indexes into answers, so the tapped answer
@@ -139,9 +136,9 @@ namespace teacher.Views
                     if (list.IndexOf(answer.owner) + 1 < list.Count)
                     {
                         showNextButton = false;
-                        // When NextQuestion returns false, the Next button is shown instead so the
+                        // When ScrollToNext returns false, the Next button is shown instead so the
                         // user can still leave.
-                        if (!NextQuestion(answer.owner, false))
+                        if (!ScrollToNext(answer.owner, false))
                         {
                             showNextButton = true;
                         }
@@ -238,6 +235,11 @@ namespace teacher.Views
                 else
                     await scroll.ScrollToAsync(0, 0, true);
             }
+        }
+
+        // Called after every answer; no file of the class says what it animated, so it does nothing.
+        void CommentAnle()
+        {
         }
     }
 }

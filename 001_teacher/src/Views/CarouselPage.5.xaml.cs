@@ -3,16 +3,16 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using teacher.module.Controls;
-using teacher.module.PlatformTasks;
 using teacher.module.ViewModels;
 
 namespace teacher.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CarouselPage : teacher.module.Views.BaseContentPage
     {
         private sealed partial class fx
         {
+            internal CarouselPage root;
+
             /// <summary>
             /// Called once per item, so each indicator gets its own views and its own tap
             /// recognizer.
@@ -20,9 +20,9 @@ namespace teacher.Views
             internal object LoadDataTemplate()
             {
                 var tapGesture = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-                // The sender passed to OnIndicatorTapped is the Frame this recognizer is attached
+                // The sender passed to MoveTo_Clicked is the Frame this recognizer is attached
                 // to, and its BindingContext is the tapped item.
-                tapGesture.Tapped += root.OnIndicatorTapped;
+                tapGesture.Tapped += root.MoveTo_Clicked;
 
                 var caption = new Label
                 {

@@ -7,7 +7,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using teacher.Extensions;
 using teacher.module.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -190,7 +189,7 @@ namespace teacher.Views
                 {
                     var _newItem = new CarouselItem(this)
                     {
-                        marathonQuestion = _marathon.questions.FirstOrDefault(m => m.itemName == i.name),
+                        marathonQuestion = _marathon.questions.FirstOrDefault(m => m.id == i.id),
                         number = _newIndex,
                         dataItem = i,
                         sortedRightAnswers = new List<int>(i.rightAnswers),
@@ -407,7 +406,7 @@ namespace teacher.Views
                     {
                         _list.Add(new CarouselItem(this)
                         {
-                            marathonQuestion = _marathon?.questions.FirstOrDefault(m => m.itemName == _input[i].name),
+                            marathonQuestion = _marathon?.questions.FirstOrDefault(m => m.id == _input[i].id),
                             number = _list.Count,
                             dataItem = _input[i],
                             color = teacher.module.Extensions.UIExtensions.GetColor("#9E9E9E")
@@ -640,11 +639,11 @@ namespace teacher.Views
         {
             if (!justBottomButtons)
             {
-                var distance = Math.Abs(cv.Position - index);
-                cv.Position = index;
+                var distance = Math.Abs(carouselView.Position - index);
+                carouselView.Position = index;
                 // Only a move to a neighbouring question is animated. Longer jumps switch
                 // instantly.
-                cv.ScrollTo(index, -1, ScrollToPosition.Center, distance <= 1);
+                carouselView.ScrollTo(index, -1, ScrollToPosition.Center, distance <= 1);
             }
 
             // On the first call, two yields let the strip be measured before it is scrolled.
@@ -656,28 +655,8 @@ namespace teacher.Views
 
             // Keeps the current thumbnail about five cells from the left edge. Example: content
             // 1000 wide, 50 items, index 12 gives 20 × 7 = 140.
-            if (sl.Content.Width > sl.Width)
-                await sl.ScrollToAsync(Math.Max(0, (sl.ContentSize.Width / list.Count) * (index - 5)), 0, true);
-        }
-
-        /// <summary>
-        /// Yields before reading the index so the new position has settled. lastItem is what the
-        /// volume keys and suggestion actions act on.
-        /// </summary>
-        private async void CarouselView_CurrentItemChanged(object sender, CurrentItemChangedEventArgs e)
-        {
-            await Task.Yield();
-
-            if (e != null)
-            {
-                var position = e.CurrentItem as CarouselItem;
-                int index = list.IndexOf(position);
-
-                if (index >= 0 && index < list.Count)
-                    ScrollTo(index, false, true);
-
-                lastItem = position;
-            }
+            if (tabsScrollView.Content.Width > tabsScrollView.Width)
+                await tabsScrollView.ScrollToAsync(Math.Max(0, (tabsScrollView.ContentSize.Width / list.Count) * (index - 5)), 0, true);
         }
 
         protected override void OnAppearing()
@@ -738,7 +717,12 @@ namespace teacher.Views
         {
             await Task.Yield();
 
-            ShowNextButton();
+            ScrollToNext(lastItem);
+        }
+
+        void btnPrev_Clicked(object sender, EventArgs e)
+        {
+            OnVolumeClick(false);
         }
 
         void ShowNextButton()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using teacher.module.Interfaces;
 using teacher.module.Models;
 using teacher.module.Services;
 using teacher.module.Views;
@@ -139,6 +138,11 @@ namespace teacher.Views
 				return new CarouselPage(itms, item.title);
 			}
 			return new QuestionBlocksPage(itms, item.title);
+		}
+
+		// The title view with its icon comes from the XAML; nothing is left to prepare here.
+		private void prepareTitleMenu()
+		{
 		}
 
 		private void Tag_search_page(object sender, EventArgs e)

@@ -9,7 +9,6 @@ using teacher.ViewModels;
 using teacher.Services;
 using teacher.module.Models;
 using teacher.module.Services;
-using teacher.module.Factories;
 using teacher.module.Views;
 
 namespace teacher.Views
@@ -51,7 +50,7 @@ namespace teacher.Views
 				// In Favorites mode a tap only unfavours the question, with no action sheet.
 				if (mode == Mode.Favorites)
 				{
-					UnFavorItem(item);
+					onListRemoved(item);
 				} else {
 					MockDataStore store = DependencyService.Get<MockDataStore>();
 					var action0 = Texts.get("delete_");
@@ -131,6 +130,7 @@ namespace teacher.Views
 
         protected override async void OnAppearing()
         {
+            base.OnAppearing();
             if (!Prefs.IsFullVersion())
             {
                 if (ProjectSettings.paidFeatures.Contains(PaidFeature.Errors))

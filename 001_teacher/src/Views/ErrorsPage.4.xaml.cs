@@ -2,8 +2,6 @@ using Acr.UserDialogs;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using teacher.Models;
-using teacher.module.Enums;
 using teacher.module.Models;
 using teacher.module.Services;
 using teacher.module.Views;

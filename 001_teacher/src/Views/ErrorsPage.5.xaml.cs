@@ -1,5 +1,3 @@
-using teacher.module.Network;
-using teacher.models;
 using teacher.Services;
 using teacher.Views;
 using Xamarin.CommunityToolkit.Converters;
@@ -50,9 +48,9 @@ namespace teacher.Views
                     Padding = new Thickness(0)
                 };
                 // This recognizer covers the whole card body. The action area below has its own
-                // recognizer, so taps there raise OnActionTapped.
+                // recognizer, so taps there raise QuestionFrame_Tapped.
                 var itemTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-                itemTap.Tapped += OnItemTapped;
+                itemTap.Tapped += StackLayout_Tapped;
                 content.GestureRecognizers.Add(itemTap);
 
                 // Header row
@@ -106,7 +104,7 @@ namespace teacher.Views
                 // bindings to avoid drawing on top of each other.
                 Grid.SetColumn(actionLayout, 1);
                 var actionTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-                actionTap.Tapped += OnActionTapped;
+                actionTap.Tapped += QuestionFrame_Tapped;
                 actionLayout.GestureRecognizers.Add(actionTap);
 
                 var actionLabel = new Label

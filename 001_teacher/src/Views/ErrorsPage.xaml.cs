@@ -66,7 +66,7 @@ namespace teacher.Views {
 				var itemType = _itemType;
 				// Types sharing a display name are offered once; the first match in itemTypes
 				// supplies the mask.
-				if (filterList.FirstOrDefault((fItem) => fItem.title == itemType.name) == null) {
+				if (filterList.FirstOrDefault((fItem) => fItem.name == itemType.name) == null) {
 					// A single-category type is offered when any listed question has exactly that
 					// mask; a multi-category type only when the count of questions sharing any of
 					// its bits equals its category count.
@@ -91,8 +91,8 @@ namespace teacher.Views {
 
 		private async void ProcessLayout() {
 			if (mode == Mode.Favorites) {
-				toolbar.rightIconLayout.Children.Clear();
-				Label clean = new Label() { TextColor = Colors.White, FontSize = 14.0, VerticalTextAlignment = TextAlignment.Center, HorizontalTextAlignment = TextAlignment.Center, HorizontalOptions = LayoutOptions.Fill, VerticalOptions = LayoutOptions.Fill };
+				rightIconLayout.Children.Clear();
+				Label clean = new Label() { TextColor = Color.White, FontSize = 14.0, VerticalTextAlignment = TextAlignment.Center, HorizontalTextAlignment = TextAlignment.Center, HorizontalOptions = LayoutOptions.Fill, VerticalOptions = LayoutOptions.Fill };
 				clean.Text = "Очистить";
 				clean.GestureRecognizers.Add(new TapGestureRecognizer() {
 					NumberOfTapsRequired = 1, Command = new Command((ob) => {
@@ -102,8 +102,12 @@ namespace teacher.Views {
 						Prefs.ClearFavorites();
 					})
 				});
-				toolbar.rightIconLayout.Children.Add(clean);
+				rightIconLayout.Children.Add(clean);
 			}
+		}
+
+		void BackButtonVisible(bool visible) {
+			NavigationPage.SetHasBackButton(this, visible);
 		}
 
 		private async Task fillFromFavorites() {

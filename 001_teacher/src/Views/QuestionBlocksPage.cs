@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using teacher.modal;
 using teacher.module.Extensions;
 using teacher.module.Models;
 using teacher.module.Services;

@@ -266,7 +266,7 @@ namespace teacher.Views
                     // The index is found by question, not list entry, because the carousel gets
                     // the visible question list in the same order.
                     var index = fullfiltered.IndexOf(x => x.dataItem == item.dataItem);
-                    await Navigation.PushAsync(new CarouselPage(fullfiltered.ConvertAll((i) => i.dataItem), index: index, useOrder:true));
+                    await Navigation.PushAsync(new CarouselPage(fullfiltered.ConvertAll((i) => i.dataItem), selectedIndex: index));
                 // Restores the full opacity set by the fade once the study page has been pushed.
                 sitem.Opacity = 1;
         }
