@@ -189,7 +189,7 @@ namespace teacher.Views
                 {
                     var _newItem = new CarouselItem(this)
                     {
-                        marathonQuestion = _marathon.questions.FirstOrDefault(m => m.id == i.id),
+                        marathonQuestion = _marathon.questions.FirstOrDefault(m => m.itemName == i.name),
                         number = _newIndex,
                         dataItem = i,
                         sortedRightAnswers = new List<int>(i.rightAnswers),
@@ -406,7 +406,7 @@ namespace teacher.Views
                     {
                         _list.Add(new CarouselItem(this)
                         {
-                            marathonQuestion = _marathon?.questions.FirstOrDefault(m => m.id == _input[i].id),
+                            marathonQuestion = _marathon?.questions.FirstOrDefault(m => m.itemName == _input[i].name),
                             number = _list.Count,
                             dataItem = _input[i],
                             color = teacher.module.Extensions.UIExtensions.GetColor("#9E9E9E")
