@@ -15,6 +15,7 @@ using Xamarin.CommunityToolkit.Extensions;
 
 using Xamarin.Essentials;
 using System.Threading.Tasks;
+using Xamarin.Forms.PinchZoomImage;
 
 namespace teacher.Views
 {
