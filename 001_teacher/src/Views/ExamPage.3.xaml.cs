@@ -17,7 +17,6 @@ using Xamarin.Forms.Xaml;
 
 namespace teacher.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ExamPage: BaseContentPage
     {
         /// <summary>
@@ -37,6 +36,11 @@ namespace teacher.Views
 
             public int factErrors;
             public int factExtraErrors;
+
+            // The outcome read by ExamResult.
+            public bool correct => factErrors == 0 && factExtraErrors == 0;
+            public int status => factErrors <= maxErrors && factExtraErrors == 0 ? 1 : 0;
+            public string ticketText => title + ": ошибок " + factErrors;
 
             public Ticket()
             {
@@ -260,6 +264,8 @@ namespace teacher.Views
             /// </summary>
             public List<int> sortedRightAnswers;
 
+            public bool isBeforeLast => ticket != null && number == ticket.questions.Count - 1;
+
             public ExamCarouselItem(BaseContentPage content)
                 : base(content)
             {
@@ -272,7 +278,7 @@ namespace teacher.Views
         {
             // Stops at one second or less rather than zero because each tick subtracts a full
             // second; the final tick shows the alert instead of displaying zero.
-            if (timeLeft.TotalSeconds <= 1)
+            if (timeSpan.TotalSeconds <= 1)
             {
                 timer.Enabled = false;
                 await UserDialogs.Instance.AlertAsync("Время на экзамен истекло", null, null);
@@ -280,20 +286,20 @@ namespace teacher.Views
                 return;
             }
 
-            timeLeft -= new TimeSpan(0, 0, 1);
+            timeSpan -= new TimeSpan(0, 0, 1);
             // The format depends on the total exam length, not on the time left, so a long exam
             // keeps the hour field even after it drops below one hour.
-            if (totalTime.TotalHours >= 1)
+            if (startTimeSpan.TotalHours >= 1)
             {
-                time.Text = timeLeft.ToString(@"h\ч\ m\ м\ ss\c");
+                time.Text = timeSpan.ToString(@"h\ч\ m\ м\ ss\c");
             }
             else
             {
-                time.Text = timeLeft.ToString(@"m\ м\ ss\c");
+                time.Text = timeSpan.ToString(@"m\ м\ ss\c");
             }
             // Fraction of time used, from 0 to 1; for a 20-minute exam with 5 minutes left this is
             // 1 - 300/1200 = 0.75. Assumes totalTime is not zero.
-            progress.Progress = 1 - timeLeft.TotalSeconds / totalTime.TotalSeconds;
+            progress.Progress = 1 - timeSpan.TotalSeconds / startTimeSpan.TotalSeconds;
 
         }
         async void btnSend_Clicked(object sender, EventArgs e)
@@ -303,9 +309,9 @@ namespace teacher.Views
             QuestionTypeMask types = QuestionTypeMask.None;
             // Combines the type flags of every card shown so the results page gets the union of
             // question types.
-            list.ForEach((x) => { types |= x.dataItem.itemType; });
+            list.ToList().ForEach((x) => { types |= x.dataItem.itemType; });
 
-            await Navigation.PushAsync(new ExamResult(tickets, list, types));
+            await Navigation.PushAsync(new ExamResult(tickets, list.ToList(), types));
             // The exam page is removed after the results page is pushed, so going back skips the
             // finished exam.
             Navigation.RemovePage(this);
@@ -318,13 +324,13 @@ namespace teacher.Views
                 return;
             }
 
-            Ticket ticket = tickets[index];
+            Ticket ticket = tickets[iter];
             // Going over the ticket's error limit, or any mistake on an extra question, ends the
             // exam at once: unanswered cards are removed and later tickets are cut off, so the
             // results only cover what was attempted.
             if (ticket.factErrors > ticket.maxErrors || ticket.factExtraErrors > 0)
             {
-                list.RemoveAll((x) => { return !x.isFixed; });
+                list.Where((x) => { return !x.isFixed; }).ToList().ForEach((x) => list.Remove(x));
 
                 // Both branches below use this position in the ticket list to keep the current
                 // ticket and drop everything after it.
@@ -333,7 +339,7 @@ namespace teacher.Views
                 {
                     tickets.RemoveRange(id + 1, tickets.Count - id - 1);
                 }
-                FinishExam();
+                btnSend_Clicked(this, EventArgs.Empty);
             }
             else
             {
@@ -342,30 +348,30 @@ namespace teacher.Views
                 int extraCount = Math.Min(ticket.extraQuestions.Count, ticket.extraQuestionsPerOpen * ticket.factErrors);
                 if (extraCount > 0)
                 {
-                    string text = string.Format("У вас ошибок: {0}, значит вы должны ответить на {1} дополнительных вопросов", FormatErrorCount(ticket.factErrors), extraCount);
+                    string text = string.Format("У вас ошибок: {0}, значит вы должны ответить на {1} дополнительных вопросов", GetCountWithEnding(ticket.factErrors), extraCount);
 
                     // The last card is saved before the extra cards are added, so the answer check
                     // can be reapplied to it after they are appended.
                     ExamCarouselItem last = list.Last();
-                    AddExtraExam(extraCount);
+                    GetExtraQuestions(extraCount);
 
                     await DisplayAlert("Дополнительные вопросы", text, "Понятно");
 
-                    scroll.IsVisible = true;
+                    scrollView.IsVisible = true;
                     // Yields once so the carousel can lay out the newly added cards before
                     // CheckAnswers and ScrollTo are run against them.
                     await Task.Yield();
-                    CheckAnswers(last);
+                    GoToNextItem(last);
                     carousel.ScrollTo(carousel.Position);
                 }
-                else if (index + 1 < tickets.Count)
+                else if (iter + 1 < tickets.Count)
                 {
-                    index++;
-                    SetupTicket(tickets[index]);
+                    iter++;
+                    InitTicket(tickets[iter]);
                 }
                 else
                 {
-                    FinishExam();
+                    btnSend_Clicked(this, EventArgs.Empty);
                 }
             }
         }
@@ -397,10 +403,10 @@ namespace teacher.Views
             {
                 // The error counts toward the current ticket's total; an extra-question error is
                 // counted in both totals, and the extra total alone is enough to end the exam.
-                tickets[index].factErrors++;
+                tickets[iter].factErrors++;
                 if (ti.isExtra)
                 {
-                    tickets[index].factExtraErrors++;
+                    tickets[iter].factExtraErrors++;
                 }
             }
 
@@ -423,8 +429,7 @@ namespace teacher.Views
             // removal in btnNext_OnClick keeps it.
             ti.isFixed = true;
             await Task.Delay(300);
-            CheckAnswers(ti);
-            UpdateRatesAfterAnswer();
+            Validate();
         }
     }
 }

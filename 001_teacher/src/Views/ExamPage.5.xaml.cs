@@ -1,6 +1,3 @@
-using teacher.lib;
-using teacher.model;
-using teacher.module.lib;
 using teacher.module.Views;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -8,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace teacher.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ExamPage : BaseContentPage
     {
         private void ListView_ItemSelected(object sender, SelectedItemChangedEventArgs e)
@@ -23,7 +19,7 @@ namespace teacher.Views
             return new DataTemplate(() =>
             {
                 var tap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-                tap.Tapped += OnItemTapped;
+                tap.Tapped += InlineButtonTapped;
 
                 var separator = new BoxView
                 {

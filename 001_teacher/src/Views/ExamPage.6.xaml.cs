@@ -1,9 +1,5 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
-using teacher.mode7;
-using teacher.model.common;
-using teacher.model.item;
-using teacher.models.record;
 using teacher.module.Views;
 using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.CommunityToolkit.UI.Views;
@@ -16,6 +12,8 @@ namespace teacher.Views
 	{
 		private sealed partial class hi
 		{
+			internal ExamPage root;
+
 			internal object LoadDataTemplate()
 			{
 				Frame frame = new Frame();
@@ -26,7 +24,7 @@ namespace teacher.Views
 				frame.SetValue(View.HeightRequestProperty, 30d);
 				// Frame pads by 20 by default, which would leave no room for the label inside a 30
 				// by 30 tile.
-				frame.SetValue(Layout.PaddingProperty, new Thickness(0));
+				frame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
 				frame.SetBinding(View.BackgroundColorProperty, "Color");
 				// Minimums equal the requested size so the tile stays square at 30 when layout
 				// space is tight.
@@ -34,7 +32,7 @@ namespace teacher.Views
 				frame.SetValue(View.MinimumHeightRequestProperty, 30d);
 				TapGestureRecognizer tapGestureRecognizer = new TapGestureRecognizer();
 				tapGestureRecognizer.SetValue(TapGestureRecognizer.NumberOfTapsRequiredProperty, 1);
-				tapGestureRecognizer.Tapped += root.OnTapped;
+				tapGestureRecognizer.Tapped += root.InlineButtonTapped;
 				frame.GestureRecognizers.Add(tapGestureRecognizer);
 				Label label = new Label();
 				label.SetBinding(Label.TextProperty, "info");

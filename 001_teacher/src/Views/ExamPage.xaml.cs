@@ -12,7 +12,6 @@ using System.Timers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Timer = System.Timers.Timer;
-using teacher.Services.MicroTips;
 
 namespace teacher.Views
 {
@@ -31,6 +30,9 @@ namespace teacher.Views
 				OnPropertyChanged(nameof(isResultVisible));
 			}
 		}
+
+		public bool isResultVisible => finished;
+		public bool isExamVisible => list.Count > 0;
 
 		private bool _isCheatVisible = false;
 		public bool isCheatVisible
@@ -154,7 +156,7 @@ namespace teacher.Views
         /// </summary>
         private void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-			Device.BeginInvokeOnMainThread(TimerTicked);
+			Device.BeginInvokeOnMainThread(ExamPage_Appearing);
         }
 
 		private void InitTicket(Ticket c)
@@ -525,6 +527,20 @@ namespace teacher.Views
 		void CheatLabel_OnTapped(object? sender, EventArgs e)
 		{
 			DisplayAlert("Читы", "Верный ответ для вариантов с одним правильным ответом - это первый (самый верхний из отмеченных)", "OK");
+		}
+
+		private void InitAnalytics()
+		{
+			ApiManager.ReportEvent?.Invoke("exam");
+		}
+
+		/// <summary>
+		/// The answer button on a card: checks and counts the answer of that card, then fixes it.
+		/// </summary>
+		private void AnswerButton_Clicked(object sender, EventArgs e)
+		{
+			currentItem = (ExamCarouselItem)((BindableObject)sender).BindingContext;
+			vr_PropertyChanged(sender, null);
 		}
 	}
 }

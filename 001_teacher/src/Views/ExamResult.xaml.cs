@@ -138,6 +138,12 @@ namespace teacher.Views
                 !x.sortedRightAnswers.All(p => p == (int)ExamAnswerMode.RefToMarkedAnswer)
             || !(x.sortedRightAnswers.Count == x.answers.Count(p => p.marked))
             );
+            await Navigation.PushAsync(new ExamErrorsPage(newTable));
+        }
+
+        private void InitView()
+        {
+            Title = "Результат экзамена";
         }
 
     }

@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace teacher.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ExamSelectorPage : BaseContentPage
     {
         public class CheckboxItem : INotifyPropertyChanged
@@ -160,11 +159,16 @@ namespace teacher.Views
                 x.isChecked = true;
             });
 
-            OnSelectExamType(this, null);
+            OnDoneClicked(this, null);
 
             await Task.Yield();
 
             Navigation.RemovePage(this);
+        }
+
+        private string MakeTicketName(int index)
+        {
+            return "Билет " + index;
         }
     }
 }

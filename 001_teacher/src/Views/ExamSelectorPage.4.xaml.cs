@@ -4,24 +4,14 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using teacher.module;
 using teacher.module.Views;
-using teacher.Translations;
-using teacher.Model;
-using DataBase;
 using Xamarin.CommunityToolkit.Converters;
 using Rg.Plugins.Popup.Extensions;
-using teacher.module.Views.Popups;
 using Newtonsoft.Json;
 
 namespace teacher.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ExamSelectorPage : BaseContentPage
     {
-        public ExamSelectorPage ()
-        {
-            InitializeComponent ();
-        }
-
         private DataTemplate CreateExamTemplate ()
         {
             // The factory runs once per item, so each card gets its own views and tap recognizer.
@@ -43,7 +33,7 @@ namespace teacher.Views
                 var tap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
                 // The handler receives the stack as sender, and its BindingContext is the tapped
                 // exam.
-                tap.Tapped += OnExamTapped;
+                tap.Tapped += OnCheckboxSelection;
                 stack.GestureRecognizers.Add (tap);
 
                 var selectedIcon = new Image

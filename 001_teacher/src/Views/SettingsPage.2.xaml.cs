@@ -19,7 +19,7 @@ namespace teacher.Views{
             if(!Prefs.IsFullVersion()) {
                 // Only a move away from the stored size prompts non-subscribers. The slider itself
                 // is not reset, so it keeps the rejected position.
-                if(newBlock*5 != Prefs.questionBlockSize){
+                if((newBlock == qBlocks.Maximum ? -1 : newBlock*5) != Prefs.questionBlockSize){
                     // The flag stops repeated drag events from stacking several alerts.
                     if(!isAlertShowing){
                         isAlertShowing = true;
@@ -30,7 +30,7 @@ namespace teacher.Views{
                 return;
             }
             // The top step stores -1 instead of 100 and is shown as "NLimit".
-            Prefs.questionBlockSize = newBlock == questionBlockSizeSlider.Maximum ? -1 : newBlock * 5;
+            Prefs.questionBlockSize = newBlock == qBlocks.Maximum ? -1 : newBlock * 5;
             
             
 			if(Prefs.questionBlockSize >= 0){

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
-using teacher.factories;
 using teacher.module;
 using teacher.module.Models;
 using teacher.module.Services;
@@ -18,9 +17,11 @@ using static teacher.module.Services.IAPManager;
 
 namespace teacher.Views
 {
-  [XamlCompilation(XamlCompilationOptions.Compile)]
   public partial class UserPage : BaseContentPage, INotifyPropertyChanged
   {
+    private AppPrice a_price;
+    private string inputKeyCode => IqIJZkB2ea.Text;
+
     private async void ShowDiscountMessage()
     {
       // app discount message
@@ -198,6 +199,30 @@ namespace teacher.Views
       }
 
       UserDialogs.Instance.HideLoading();
+    }
+
+    private void LoadState()
+    {
+      activated = Prefs.IsFullVersion();
+    }
+
+    private Task ShowPurchaseErrorAsync(string message)
+    {
+      return DisplayAlert(Globals.AppTitle, message, "OK");
+    }
+
+    private void onButtonDownloadADs(object sender, EventArgs e)
+    {
+      ShowDiscountMessage();
+    }
+
+    // The badge frames only change size on a device screen; nothing here depends on their size.
+    private void onVerticalButtonFrameSizeChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void onVerticalButtonSubFrameSizeChanged(object sender, EventArgs e)
+    {
     }
   }
 }

@@ -188,7 +188,7 @@ namespace teacher.Views
             // remote config flag.
             useFastBuy = !isAndroid || AppConfig.current.useFastBuy;
             if(useFastBuy) {
-				InitPrices();
+				GetPriceAsync(false);
             }
             // Unsubscribing first keeps OnConfigChanged from being registered twice.
             AppConfig.onChanged -= OnConfigChanged;
@@ -198,7 +198,7 @@ namespace teacher.Views
             // Here the flag is taken straight from the config, with no platform check like the one
             // in the constructor.
             useFastBuy = c.useFastBuy;
-            refreshPrices(c);
+            GetPriceAsync(true);
 		}
         protected override void OnAppearing() {
             base.OnAppearing();
@@ -371,6 +371,23 @@ namespace teacher.Views
                 return;
             }
             (Application.Current.MainPage as MainPage).IsPresented = true;
+        }
+        private void init()
+        {
+            starterPackString = AppConfig.current.starterPackString;
+        }
+        private async void onLoginClicked(object sender, EventArgs e)
+        {
+            await setSession(true);
+        }
+        private void forcePmUpdate()
+        {
+            OpenURL(ProjectSettings.androidMarketURL);
+        }
+        private async Task doFastRefund()
+        {
+            // On Android the fast purchase goes through InAppBuy, which also checks a saved order.
+            await Navigation.PushModalAsync(new module.Views.InAppBuy(AppConfig.current.scode));
         }
     }
 }
