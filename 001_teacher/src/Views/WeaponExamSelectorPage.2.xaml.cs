@@ -5,7 +5,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace teacher.Views
-{	[XamlCompilation(XamlCompilationOptions.Compile)]
+{
 	public partial class WeaponExamSelectorPage : BaseContentPage
 	{
 		/// <summary>

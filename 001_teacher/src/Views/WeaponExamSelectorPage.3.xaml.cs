@@ -8,6 +8,9 @@ namespace teacher.Views {
     public partial class WeaponExamSelectorPage : teacher.module.Views.BaseContentPage {
         
         private sealed partial class fd {
+            internal object[] parentValues;
+            internal WeaponExamSelectorPage root;
+
             internal object LoadDataTemplate() {
                 Frame frame = new Frame();
                 frame.Style = (Style)FindResource("Box.Flat");
@@ -25,7 +28,7 @@ namespace teacher.Views {
                 TapGestureRecognizer tap = new TapGestureRecognizer();
                 tap.NumberOfTapsRequired = 1;
                 // The tap is attached to the stack, so the padded area of the card also responds.
-                tap.Tapped += root.YGAdu5mcNn;
+                tap.Tapped += root.ClickItem;
                 stack.GestureRecognizers.Add(tap);
 
                 Image greenCircle = new Image();

@@ -1,7 +1,5 @@
 using teacher.module.Extensions;
-using teacher.module.Helpers;
 using teacher.module.Models;
-using teacher.module.Renderers;
 using teacher.module.Views;
 using teacher.Services;
 using Xamarin.CommunityToolkit.Effects;
@@ -15,14 +13,8 @@ namespace teacher.Views
 {
     public partial class WeaponExamSelectorPage : BaseContentPage
     {
-        /// <summary>
-        /// Builds the whole layout in code.
-        /// </summary>
-        public WeaponExamSelectorPage()
-        {
-            InitializeComponent();
-        }
-
+#if BLANK_GENERATED_LAYOUT
+        // Blanked generated layout, kept out of the build: WeaponExamSelectorPage.xaml replaces it.
         private void InitializeComponent()
         {
             Style FindStyle(string key) => (Style)Application.Current.Resources[key];
@@ -226,13 +218,7 @@ namespace teacher.Views
             scrollView.Content = content;
             Content = scrollView;
         }
-
-        /// <summary>
-        /// Tapping the header icon opens the practice logs.
-        /// </summary>
-        public void HandleSettingsToolbar(object sender, EventArgs e) {
-            Navigation.pushTo(new WeaponPracticeLogsPage());
-        }
+#endif
 
         public void HandlePrivacyPolicyTapped(object sender, EventArgs e) {
 			try {
