@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
-using teacher.module.Helpers;
 using teacher.module.Models;
 using teacher.module.Services;
 using teacher.module.Views;
@@ -17,7 +16,7 @@ namespace teacher.module.Views
 {
 	public partial class MarathonCategorySelectorPage : BaseContentPage
 	{
-		public class CheckboxItem : ViewModels.BaseViewModel
+		public class CheckboxItem : teacher.ViewModels.BaseViewModel
 		{
 			bool _isCategory;
 			string _categoryName;

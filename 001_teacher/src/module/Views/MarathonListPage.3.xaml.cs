@@ -9,7 +9,6 @@ using teacher.module.Extensions;
 using teacher.module.Models;
 using teacher.module.Services;
 using teacher.Services;
-using teacher.Services.Providers.Ai;
 
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -19,7 +18,7 @@ namespace teacher.module.Views
 {
 	public partial class MarathonListPage : BaseContentPage
 	{
-		public class ListItem : ViewModels.BaseViewModel
+		public class ListItem : teacher.ViewModels.BaseViewModel
 		{
 			Marathon _marathon;
 			public Marathon marathon
@@ -131,7 +130,7 @@ namespace teacher.module.Views
 			if (teacher.module.Services.Prefs.GetMarathonList().list.Count >= 10)
 				await DisplayAlert(Strings.Alert, Strings.MarathonListFilled, Strings.Ok);
 			else
-				await Navigation.PushAsync(new MarathonCreationModeSelectorPage());
+				await Navigation.PushAsync(new MarathonCategorySelectorPage());
 		}
 
 		private async void OnMenuButtonClicker(object sender, EventArgs e)

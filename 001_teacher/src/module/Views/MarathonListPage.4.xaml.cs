@@ -9,14 +9,11 @@ using System.Diagnostics;
 using System;
 using System.Linq;
 
-using teacher.module.Helpers;
-using teacher.Controllers;
 using teacher.Views;
 
 namespace teacher.module.Views
 {
     // 마라톤
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MarathonListPage : BaseContentPage
 	{
         async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
@@ -32,9 +29,9 @@ namespace teacher.module.Views
                     // 문제 집합 이름 변경
                     // 이름 변경
                     MarathonList marathonList = Prefs.GetMarathonList();
-                    // Matched by id in the stored list. If the entry is no longer stored, nothing
-                    // changes.
-                    Marathon marathon = marathonList.list.FirstOrDefault(t => t.id == item.marathon.id);
+                    // Matched by dateCreated in the stored list. If the entry is no longer stored,
+                    // nothing changes.
+                    Marathon marathon = marathonList.list.FirstOrDefault(t => t.dateCreated == item.marathon.dateCreated);
                     if (marathon is not null)
                     {
                         string result = await DisplayPromptAsync("Change Title", "Ok, change title to...", placeholder: "", initialValue: marathon.name);
@@ -85,7 +82,7 @@ namespace teacher.module.Views
         {
             // The list is reloaded first so changes made on the blocks page show before the
             // scroll.
-            await MarathonListQuery();
+            await LoadItems();
             
             if (_selectedItem is not null)
             {
