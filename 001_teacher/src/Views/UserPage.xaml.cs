@@ -382,7 +382,7 @@ namespace teacher.Views
         }
         private void forcePmUpdate()
         {
-            OpenURL(ProjectSettings.androidMarketURL);
+            Services.ClientExtensions.OpenURL(ProjectSettings.androidMarketURL);
         }
         private async Task doFastRefund()
         {
