@@ -309,7 +309,7 @@ namespace teacher.Views
             QuestionTypeMask types = QuestionTypeMask.None;
             // Combines the type flags of every card shown so the results page gets the union of
             // question types.
-            list.ToList().ForEach((x) => { types |= x.dataItem.itemType; });
+            list.ForEach((x) => { types |= x.dataItem.itemType; });
 
             await Navigation.PushAsync(new ExamResult(tickets, list.ToList(), types));
             // The exam page is removed after the results page is pushed, so going back skips the
@@ -330,7 +330,7 @@ namespace teacher.Views
             // results only cover what was attempted.
             if (ticket.factErrors > ticket.maxErrors || ticket.factExtraErrors > 0)
             {
-                list.Where((x) => { return !x.isFixed; }).ToList().ForEach((x) => list.Remove(x));
+                list.RemoveAll((x) => { return !x.isFixed; });
 
                 // Both branches below use this position in the ticket list to keep the current
                 // ticket and drop everything after it.

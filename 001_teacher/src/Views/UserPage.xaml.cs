@@ -382,7 +382,7 @@ namespace teacher.Views
         }
         private void forcePmUpdate()
         {
-            Services.ClientExtensions.OpenURL(ProjectSettings.androidMarketURL);
+            OpenURL(ProjectSettings.androidMarketURL);
         }
         private async Task doFastRefund()
         {
