@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using teacher.module.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -86,11 +85,6 @@ namespace teacher.Services
             if (result.Count > count)
                 result.RemoveRange(count, result.Count - count);
             return result;
-        }
-
-        public static Task pushTo(this INavigation navigation, Page page)
-        {
-            return navigation.PushAsync(page);
         }
 
         /// <summary>
