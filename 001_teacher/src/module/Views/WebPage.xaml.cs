@@ -452,16 +452,21 @@ namespace teacher.module.Views
 
         /// <summary>
         /// Describes the text at the top of the visible part as a TextJson object: the scroll
-        /// offsets as keys and the text of the element found there.
+        /// offsets as keys and the text of the element found there. A browser that runs no script
+        /// shows the page from its start, so then the object holds the start of the page's text.
         /// </summary>
         async Task<string> GetVisibleInTextObject()
         {
-            return await webView.EvaluateJavaScriptAsync(EscapeScript(@"(function() {
+            var visible = await webView.EvaluateJavaScriptAsync(EscapeScript(@"(function() {
                 var el = document.elementFromPoint(10, 10) || document.body;
                 return JSON.stringify({ startKey: String(window.scrollY), startTextIndex: '0',
                     endKey: String(window.scrollY + window.innerHeight), endTextIndex: '0',
                     startOffset: '0', endOffset: '0', text: el.innerText });
             })()"));
+            if (visible != null)
+                return visible;
+            var text = Regex.Replace(System.Net.WebUtility.HtmlDecode(Regex.Replace(page.html ?? "", "<[^>]*>", " ")), @"\s+", " ").Trim();
+            return JsonConvert.SerializeObject(new TextJson { startKey = "0", startTextIndex = "0", endKey = "0", endTextIndex = "0", startOffset = "0", endOffset = "0", text = text });
         }
     }
 }
