@@ -409,8 +409,7 @@ namespace teacher.module.Views
         {
             if (string.IsNullOrEmpty(lastFindText))
                 return;
-            var text = System.Net.WebUtility.HtmlDecode(Regex.Replace(page.html ?? "", "<[^>]*>", " "));
-            foundCount = Regex.Matches(text, Regex.Escape(lastFindText), RegexOptions.IgnoreCase).Count;
+            foundCount = Regex.Matches(PageText(), Regex.Escape(lastFindText), RegexOptions.IgnoreCase).Count;
             if (foundIndex >= foundCount)
                 foundIndex = 0;
             UpdatePositions();
@@ -465,8 +464,15 @@ namespace teacher.module.Views
             })()"));
             if (visible != null)
                 return visible;
-            var text = Regex.Replace(System.Net.WebUtility.HtmlDecode(Regex.Replace(page.html ?? "", "<[^>]*>", " ")), @"\s+", " ").Trim();
-            return JsonConvert.SerializeObject(new TextJson { startKey = "0", startTextIndex = "0", endKey = "0", endTextIndex = "0", startOffset = "0", endOffset = "0", text = text });
+            return JsonConvert.SerializeObject(new TextJson { startKey = "0", startTextIndex = "0", endKey = "0", endTextIndex = "0", startOffset = "0", endOffset = "0", text = PageText() });
+        }
+
+        /// <summary>
+        /// The page's text without its tags, with runs of white space made one space.
+        /// </summary>
+        string PageText()
+        {
+            return Regex.Replace(System.Net.WebUtility.HtmlDecode(Regex.Replace(page.html ?? "", "<[^>]*>", " ")), @"\s+", " ").Trim();
         }
     }
 }
