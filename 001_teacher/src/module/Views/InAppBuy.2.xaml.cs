@@ -56,6 +56,8 @@ namespace teacher.module.Views
             [JsonIgnore]
             public OrderStatus status { get => m_status; set { m_status = value; OnPropertyChanged(); } }
 
+            public OrderDetails details;
+
             public Order(BaseContentPage content) : base(content) 
             {
                 // Ticks from DateTime.Now are local time in 100 ns units; one second is 10,000,000
@@ -77,6 +79,12 @@ namespace teacher.module.Views
             public string price;
             public bool success;
             public string errorMsg;
+
+            // The details reply: r marks a trial, d is the offer text, a special offer unless s
+            // is false.
+            public bool? r;
+            public bool? s;
+            public string d;
         }
 
         private class OrderResponse

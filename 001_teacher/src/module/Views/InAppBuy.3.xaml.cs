@@ -14,6 +14,8 @@ namespace teacher.module.Views
 {
     public partial class InAppBuy : BaseContentPage
     {
+        string googleRefCode;
+
         /// <summary>
         /// A discount text with a URL offers a button that opens it; without a URL it is shown
         /// alone, and with no discount text the join message appears instead.
@@ -249,5 +251,68 @@ namespace teacher.module.Views
             checking = false;
         }
 
+        /// <summary>
+        /// Takes the order a step on: an accepted order asks for the receipt phone and, once it
+        /// is entered, is created on the server; a created order goes to payment.
+        /// </summary>
+        async void InAppNavigation(Order order)
+        {
+            if (order.status == OrderStatus.Accepted)
+            {
+                layoutFiskal.IsVisible = true;
+                if (string.IsNullOrWhiteSpace(entMobile.Text))
+                {
+                    return;
+                }
+                var orderDetails = await PostOrder();
+                if (!orderDetails.success)
+                {
+                    await DisplayAlert(AppResources.error, orderDetails.errorMsg, AppResources.close);
+                    return;
+                }
+                order.id = orderDetails.id;
+                order.session = orderDetails.session;
+                order.price = orderDetails.price;
+                order.initialPrice = orderDetails.initialPrice;
+                order.status = OrderStatus.OrderCreated;
+                order.Save();
+            }
+            if (order.status == OrderStatus.OrderCreated || order.status == OrderStatus.SentToPay)
+            {
+                NavigatePay();
+            }
+        }
+
+        /// <summary>
+        /// Opens the payment page and polls the order until it is paid. The page address has no
+        /// place for the order id, like the other order addresses.
+        /// </summary>
+        void NavigatePay()
+        {
+            layoutFiskal.IsVisible = false;
+            layoutPay.IsVisible = true;
+            btnCancel.IsVisible = false;
+            order.status = OrderStatus.SentToPay;
+            order.Save();
+            ApiManager.PayForOrderURL.OpenURL();
+            // The buy handlers clear checking when they end, so the polling starts after them.
+            Device.BeginInvokeOnMainThread(CheckOrder);
+        }
+
+        /// <summary>
+        /// The api answers a failure as "code:text" with a code other than 1 ("1" and "1:..." are
+        /// its success replies).
+        /// </summary>
+        bool TryGetError(string reply, out string error)
+        {
+            error = null;
+            var parts = reply?.Trim().Split(new[] { ':' }, 2);
+            if (parts == null || parts.Length < 2 || !int.TryParse(parts[0], out int code) || code == 1)
+            {
+                return false;
+            }
+            error = parts[1].Trim();
+            return true;
+        }
     }
 }
