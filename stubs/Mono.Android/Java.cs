@@ -8,7 +8,7 @@ using Java.Interop;
 namespace Java.Lang
 {
     [Register("java/lang/Object", DoNotGenerateAcw = true)]
-    public partial class Object : IJavaObject, IJavaPeerable, IDisposable
+    public class Object : IJavaObject, IJavaPeerable, IDisposable
     {
         static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Object", typeof(Object));
 

@@ -107,7 +107,7 @@ namespace Android.Runtime
         }
     }
 
-    public static partial class JNIEnv
+    public static class JNIEnv
     {
         static readonly object sync = new object();
         static readonly Dictionary<IntPtr, object> objects = new Dictionary<IntPtr, object>();
