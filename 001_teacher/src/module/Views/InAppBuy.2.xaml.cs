@@ -56,6 +56,8 @@ namespace teacher.module.Views
             [JsonIgnore]
             public OrderStatus status { get => m_status; set { m_status = value; OnPropertyChanged(); } }
 
+            public OrderDetails details;
+
             public Order(BaseContentPage content) : base(content) 
             {
                 // Ticks from DateTime.Now are local time in 100 ns units; one second is 10,000,000
@@ -77,6 +79,10 @@ namespace teacher.module.Views
             public string price;
             public bool success;
             public string errorMsg;
+            // The promo code's offer: r a trial, s a special offer, d its text.
+            public bool? r;
+            public bool? s;
+            public string d;
         }
 
         private class OrderResponse

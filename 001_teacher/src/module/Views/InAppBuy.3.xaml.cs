@@ -14,6 +14,25 @@ namespace teacher.module.Views
 {
     public partial class InAppBuy : BaseContentPage
     {
+        // The install referrer's code; nothing sets it here.
+        string googleRefCode;
+
+        /// <summary>
+        /// A reply is an error when it is an order reply (OrderDetails) with errorMsg set.
+        /// </summary>
+        bool TryGetError(string text, out string error)
+        {
+            error = null;
+            try
+            {
+                error = JsonConvert.DeserializeObject<OrderDetails>(text)?.errorMsg;
+            }
+            catch
+            {
+            }
+            return !string.IsNullOrEmpty(error);
+        }
+
         /// <summary>
         /// A discount text with a URL offers a button that opens it; without a URL it is shown
         /// alone, and with no discount text the join message appears instead.

@@ -106,6 +106,40 @@ namespace teacher.module.Views
         }
 
 
+        /// <summary>
+        /// Next step of an order: an accepted one shows its receipt (layoutFiskal) first, then
+        /// goes to payment.
+        /// </summary>
+        void InAppNavigation(Order order)
+        {
+            if (order.status == OrderStatus.Accepted && !layoutFiskal.IsVisible)
+            {
+                layoutFiskal.IsVisible = true;
+                return;
+            }
+            NavigatePay();
+        }
+
+        /// <summary>
+        /// Waits for the order's payment: CheckOrder polls the server until it is paid.
+        /// </summary>
+        void NavigatePay()
+        {
+            if (order.details != null)
+            {
+                order.id = order.details.id;
+                order.session = order.details.session;
+            }
+            if (order.status != OrderStatus.SentToPay)
+            {
+                order.status = OrderStatus.SentToPay;
+                order.Save();
+            }
+            layoutFiskal.IsVisible = false;
+            layoutPay.IsVisible = true;
+            CheckOrder();
+        }
+
         async void OnClick(object s, EventArgs e)
         {
             if (entryEmail.Text == null)
