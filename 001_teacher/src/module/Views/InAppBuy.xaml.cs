@@ -223,6 +223,12 @@ namespace teacher.module.Views
 
             if (!checking) return null;
 
+            if (response == null)
+            {
+                await DisplayAlert(Strings.Error, Strings.ServerUnreachableError, Strings.Ok);
+                return null;
+            }
+
             try
             {
                details = JsonConvert.DeserializeObject<OrderDetails>(response);
@@ -264,6 +270,7 @@ namespace teacher.module.Views
 
             if (details == null)
             {
+                checking = false;
                 return;
             }
 
