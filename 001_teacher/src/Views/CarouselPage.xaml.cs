@@ -671,13 +671,13 @@ namespace teacher.Views
         {
             base.OnDisappearing();
 
-            // Writes the in-memory marathon back over the stored entry that has the same topicId,
+            // Writes the in-memory marathon back over the stored entry that has the same dateCreated,
             // so its answers survive leaving the page.
             if (_marathon != null)
             {
                 // Save current marathon 
                 var temp_marathon = teacher.module.Services.Prefs.GetMarathonList();
-                var found_marathon = temp_marathon.list.FirstOrDefault(x => x.topicId == _marathon.topicId);
+                var found_marathon = temp_marathon.list.FirstOrDefault(x => x.dateCreated == _marathon.dateCreated);
                 var index = temp_marathon.list.IndexOf(found_marathon);
                 temp_marathon.list[index] = _marathon;
                 teacher.module.Services.Prefs.SetMarathonList(temp_marathon);
