@@ -17,7 +17,7 @@ namespace teacher.module.Views
             indicator.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsSelected", converter: new InvertedBoolConverter()));
 
             var expandedImage = new Image() {
-                Style = FindStyle(StyleClass.App_Theme_Image_Navigate),
+                Style = FindStyle(teacher.Config.StyleClass.App_Theme_Image_Navigate),
                 Source = ImageResource.Image_LeftArrow(Resources),
                 HeightRequest = 20,
                 WidthRequest = 20,
@@ -30,7 +30,7 @@ namespace teacher.module.Views
             expandedImage.SetBinding(VisualElement.IsVisibleProperty, "IsExpanded");
 
             var collapsedImage = new Image() {
-                Style = FindStyle(StyleClass.App_Theme_Image_Navigate),
+                Style = FindStyle(teacher.Config.StyleClass.App_Theme_Image_Navigate),
                 Source = ImageResource.Image_LeftArrow(Resources),
                 HeightRequest = 20,
                 WidthRequest = 20,
@@ -43,7 +43,7 @@ namespace teacher.module.Views
             var selectedNameLabel = new Label()
             {
                 FontAttributes = FontAttributes.Bold,
-                Style = FindStyle(StyleClass.App_Theme_RowGrid_Text),
+                Style = FindStyle(teacher.Config.StyleClass.App_Theme_RowGrid_Text),
                 VerticalTextAlignment = TextAlignment.Center
             };
             // The two name labels bind to IsSelected and its inverse, so only one shows at a time
@@ -54,7 +54,7 @@ namespace teacher.module.Views
 
             var nameLabel = new Label()
             {
-                Style = FindStyle(StyleClass.App_Theme_RowGrid_Text),
+                Style = FindStyle(teacher.Config.StyleClass.App_Theme_RowGrid_Text),
                 VerticalTextAlignment = TextAlignment.Center
             };
             nameLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsSelected", converter: new InvertedBoolConverter()));
@@ -63,7 +63,7 @@ namespace teacher.module.Views
 
             var descriptionLabel = new Label()
             {
-                Style = FindStyle(StyleClass.App_Theme_RowGrid_Text),
+                Style = FindStyle(teacher.Config.StyleClass.App_Theme_RowGrid_Text),
                 VerticalTextAlignment = TextAlignment.Center
             };
             // The second line is hidden when Description is null or empty, so it takes no height.
@@ -98,12 +98,12 @@ namespace teacher.module.Views
 
         /// <summary>
         /// Each call returns a new recognizer, so every view gets its own instance, and every tap
-        /// ends up in OnCategoryTapped.
+        /// ends up in CategoryCheckbox_OnClick.
         /// </summary>
         TapGestureRecognizer CreateCategoryTapGesture()
         {
             var tapGesture = new TapGestureRecognizer() { NumberOfTapsRequired = 1 };
-            tapGesture.Tapped += OnCategoryTapped;
+            tapGesture.Tapped += CategoryCheckbox_OnClick;
             return tapGesture;
         }
 
