@@ -291,11 +291,11 @@ namespace teacher.Views
             // keeps the hour field even after it drops below one hour.
             if (startTimeSpan.TotalHours >= 1)
             {
-                time.Text = timeSpan.ToString(@"h\ч\ m\ м\ ss\c");
+                time.Text = timeSpan.ToString(@"h\ч\ m\ \м\ ss\c");
             }
             else
             {
-                time.Text = timeSpan.ToString(@"m\ м\ ss\c");
+                time.Text = timeSpan.ToString(@"m\ \м\ ss\c");
             }
             // Fraction of time used, from 0 to 1; for a 20-minute exam with 5 minutes left this is
             // 1 - 300/1200 = 0.75. Assumes totalTime is not zero.

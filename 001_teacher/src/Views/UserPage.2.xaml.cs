@@ -21,6 +21,8 @@ namespace teacher.Views
   {
     private AppPrice a_price;
     private string inputKeyCode => IqIJZkB2ea.Text;
+    // The price texts follow the price indicator.
+    public bool isPriceProgress => gRnJf6fbLI.IsVisible;
 
     private async void ShowDiscountMessage()
     {
@@ -48,6 +50,7 @@ namespace teacher.Views
     private async Task GetPriceAsync(bool force)
     {
       gRnJf6fbLI.IsVisible = true;
+      OnPropertyChanged(nameof(isPriceProgress));
       var a_price = await Prefs.GetAppPrice(AppConfig.current.scode, force);
       this.a_price = a_price;
 
@@ -80,6 +83,7 @@ namespace teacher.Views
         }
       }
       gRnJf6fbLI.IsVisible = false;
+      OnPropertyChanged(nameof(isPriceProgress));
     }
 
     private async void onButtonInputKey(object sender, EventArgs e)
