@@ -60,9 +60,9 @@ namespace teacher.Views
             
             fullTable = allItems;
 
-            // An item counts as wrong if any right-answer entry is not RefToMarkedAnswer, or if
-            // the number of marked answers differs from the number of right answers.
-            var incorrectItems = allItems.FindAll(x => !x.sortedRightAnswers.All(p => p == (int)ExamAnswerMode.RefToMarkedAnswer)
+            // An item counts as wrong if one of its right answers is not marked, or if the number
+            // of marked answers differs from the number of right answers.
+            var incorrectItems = allItems.FindAll(x => !x.sortedRightAnswers.All(p => x.answers[p].marked)
             || !(x.sortedRightAnswers.Count == x.answers.Count(p => p.marked))); 
 
             examPassed = true;
@@ -135,7 +135,7 @@ namespace teacher.Views
 
         async void ShowErrors(object c, System.EventArgs e) {
             var newTable = fullTable.FindAll( x =>
-                !x.sortedRightAnswers.All(p => p == (int)ExamAnswerMode.RefToMarkedAnswer)
+                !x.sortedRightAnswers.All(p => x.answers[p].marked)
             || !(x.sortedRightAnswers.Count == x.answers.Count(p => p.marked))
             );
             await Navigation.PushAsync(new ExamErrorsPage(newTable));
