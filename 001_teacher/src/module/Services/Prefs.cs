@@ -197,7 +197,7 @@ namespace teacher.module.Services
                 return price;
             try
             {
-                var url = string.IsNullOrEmpty(scode) ? ApiManager.GetPriceSingle : ApiManager.GetPriceDouble + "&scode=" + Uri.EscapeDataString(scode);
+                var url = string.IsNullOrEmpty(scode) ? ApiManager.GetPriceSingle : ApiManager.GetPriceDouble;
                 var received = JsonConvert.DeserializeObject<AppPrice>(await AppConfig.Get(url));
                 if (received != null && !string.IsNullOrEmpty(received.basePrice))
                 {
