@@ -12,7 +12,7 @@ namespace teacher.Tests
 
         // A free user's second start waits out the ad the preloader asks for (no ad network here),
         // then closes the full-version offer.
-        static readonly string[] PastAds = { "wait 13", "tap Закрыть", "wait 2" };
+        static readonly string[] PastAds = { "wait 16", "tap Закрыть", "wait 2" };
 
         static string Root => Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
 
