@@ -1,7 +1,7 @@
 // Stand-in for Android starting and driving the app: the host creates the MainLauncher activity on
 // its UI thread, calls OnCreate(null) and OnResume(), and then runs user commands against the
 // text screen. Each command lets the UI settle (bounded in time) and returns the screen text.
-// Used by stubs/Start and by the tests. Forms keeps global state, so one host runs at a time.
+// Used by stubs/Start. Forms keeps global state, so one host runs at a time.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -21,7 +21,6 @@ namespace Xamarin.Forms.Platform.Android
         readonly UiThread ui;
         readonly object sendLock = new object();
         readonly List<string> hostNotes = new List<string>();
-        readonly List<Exception> errors = new List<Exception>();
         Screen printed;
         string pageText = "";
         bool disposed;
@@ -87,19 +86,6 @@ namespace Xamarin.Forms.Platform.Android
 
         public int QuietMs { get; set; } = 100;
 
-        // Every URI the app opened (Launcher, Browser, Device.OpenUri, the store page).
-        public IReadOnlyList<string> Opened => Platform?.OpenedUris ?? new string[0];
-
-        // Every exception that escaped to the UI thread or out of a command.
-        public IReadOnlyList<Exception> Errors
-        {
-            get
-            {
-                lock (errors)
-                    return errors.Concat(Platform?.Errors ?? new Exception[0]).ToList();
-            }
-        }
-
         Platform Platform => (Activity as FormsAppCompatActivity)?.Platform;
 
         // Runs one command and returns the screen after it.
@@ -163,43 +149,6 @@ namespace Xamarin.Forms.Platform.Android
                 }
                 Settle();
                 return Screen = Finish(Draw());
-            }
-        }
-
-        // Runs test code on the UI thread (its exception is thrown here), lets the UI settle and
-        // returns the screen.
-        public string Run(Action action)
-        {
-            lock (sendLock)
-            {
-                if (disposed)
-                    throw new ObjectDisposedException(nameof(Host));
-                timersBefore = ActiveTimers();
-                if (!ui.Invoke(action, CommandTimeoutMs))
-                    throw new TimeoutException("The UI thread is busy.");
-                Settle();
-                return Screen = Finish(Draw());
-            }
-        }
-
-        // Lets time pass until the screen shows the text (or the time is up); returns the screen.
-        public string WaitFor(string text, double seconds = 10)
-        {
-            lock (sendLock)
-            {
-                var clock = Stopwatch.StartNew();
-                string page = Draw();
-                while (!Finished && !Activity.IsFinishing && page.IndexOf(text, StringComparison.Ordinal) < 0 && clock.Elapsed.TotalSeconds < seconds)
-                {
-                    Thread.Sleep(50);
-                    page = Draw();
-                }
-                if (!Finished)
-                {
-                    Settle();
-                    page = Draw();
-                }
-                return Screen = Finish(page);
             }
         }
 
@@ -571,8 +520,6 @@ namespace Xamarin.Forms.Platform.Android
                 return;
             }
             Console.Error.WriteLine("E/host: " + e);
-            lock (errors)
-                errors.Add(e);
             Note("error: " + e.GetType().FullName + ": " + e.Message);
         }
     }

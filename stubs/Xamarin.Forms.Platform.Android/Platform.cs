@@ -20,8 +20,6 @@ namespace Xamarin.Forms.Platform.Android
         readonly object gate = new object();
         readonly List<Dialog> dialogs = new List<Dialog>();
         readonly List<string> notes = new List<string>();
-        readonly List<string> opened = new List<string>();
-        readonly List<Exception> errors = new List<Exception>();
         readonly List<Page> appeared = new List<Page>();
         readonly ConditionalWeakTable<VisualElement, object> renderers = new ConditionalWeakTable<VisualElement, object>();
         readonly ConditionalWeakTable<Element, object> hooked = new ConditionalWeakTable<Element, object>();
@@ -71,10 +69,6 @@ namespace Xamarin.Forms.Platform.Android
                 Current = null;
         }
 
-        internal IReadOnlyList<string> OpenedUris { get { lock (gate) return opened.ToList(); } }
-
-        internal IReadOnlyList<Exception> Errors { get { lock (gate) return errors.ToList(); } }
-
         internal string Loading { get { lock (gate) return loading; } }
 
         internal Dialog TopDialog { get { lock (gate) return dialogs.LastOrDefault(); } }
@@ -100,7 +94,6 @@ namespace Xamarin.Forms.Platform.Android
                 return;
             lock (platform.gate)
             {
-                platform.opened.Add(uri);
                 platform.notes.Add("opened: " + uri);
             }
         }
@@ -117,7 +110,6 @@ namespace Xamarin.Forms.Platform.Android
             Console.Error.WriteLine("E/host: " + e);
             lock (gate)
             {
-                errors.Add(e);
                 notes.Add("error: " + e.GetType().FullName + ": " + e.Message);
             }
         }

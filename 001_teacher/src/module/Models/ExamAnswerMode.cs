@@ -1,7 +1,0 @@
-namespace teacher.module.Models
-{
-    public enum ExamAnswerMode
-    {
-        RefToMarkedAnswer
-    }
-}
