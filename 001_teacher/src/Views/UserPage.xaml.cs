@@ -376,10 +376,6 @@ namespace teacher.Views
         {
             starterPackString = AppConfig.current.starterPackString;
         }
-        private async void onLoginClicked(object sender, EventArgs e)
-        {
-            await setSession(true);
-        }
         private void forcePmUpdate()
         {
             OpenURL(ProjectSettings.androidMarketURL);
