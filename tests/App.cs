@@ -15,6 +15,21 @@ namespace teacher.Tests
     {
         public readonly string data = Path.Combine(Path.GetTempPath(), "teacher-test-" + Guid.NewGuid().ToString("N"));
 
+        // A free user's second start waits out the ad the preloader asks for (no ad network here),
+        // then closes the full-version offer.
+        public static readonly string[] PastAds = { "wait 16", "tap Закрыть", "wait 2" };
+
+        public static string Root => Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+
+        // The screen printed after the last run of the command.
+        public static string After(string output, string command)
+        {
+            int at = output.LastIndexOf("> " + command + "\n", StringComparison.Ordinal);
+            Assert.True(at >= 0, "no screen after " + command + ":\n" + output);
+            int next = output.IndexOf("\n> ", at + 1, StringComparison.Ordinal);
+            return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
+        }
+
         static string StartDll
         {
             get

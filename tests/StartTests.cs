@@ -10,27 +10,13 @@ namespace teacher.Tests
     {
         const string Terms = "Баш, да?";
 
-        // A free user's second start waits out the ad the preloader asks for (no ad network here),
-        // then closes the full-version offer.
-        static readonly string[] PastAds = { "wait 16", "tap Закрыть", "wait 2" };
-
-        static string Root => Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
-
-        static string After(string output, string command)
-        {
-            int at = output.LastIndexOf("> " + command + "\n", StringComparison.Ordinal);
-            Assert.True(at >= 0, "no screen after " + command + ":\n" + output);
-            int next = output.IndexOf("\n> ", at + 1, StringComparison.Ordinal);
-            return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
-        }
-
         [Fact]
         public void FirstStartShowsTheTermsOnceThenTheLandingPage()
         {
             using (var app = new App())
             {
                 string first = app.Run("wait 1", "tap 1", "tap 1");
-                string start = After(first, "wait 1");
+                string start = App.After(first, "wait 1");
                 Assert.Contains("page: MessagePage (popup)", start);
                 Assert.Contains(Terms, start);
                 string landing = first.Substring(first.IndexOf("> tap 1", StringComparison.Ordinal), first.LastIndexOf("> tap 1", StringComparison.Ordinal) - first.IndexOf("> tap 1", StringComparison.Ordinal));
@@ -38,28 +24,28 @@ namespace teacher.Tests
                 Assert.Contains("Репетитор-" + DateTime.Now.Year, landing);
                 Assert.Contains("География, базовый курс", landing);
                 // The landing page's menu card opens the side menu.
-                Assert.Contains("page: MenuPage (menu)", After(first, "tap 1"));
+                Assert.Contains("page: MenuPage (menu)", App.After(first, "tap 1"));
 
-                string second = app.Run(PastAds);
+                string second = app.Run(App.PastAds);
                 Assert.DoesNotContain(Terms, second);
-                Assert.Contains("page: LandingPage", After(second, "wait 2"));
+                Assert.Contains("page: LandingPage", App.After(second, "wait 2"));
             }
         }
 
         [Fact]
         public void MenuListsTheEntriesOfTheDatabase()
         {
-            var config = JObject.Parse(File.ReadAllText(Path.Combine(Root, "001_teacher/database/config.json")));
+            var config = JObject.Parse(File.ReadAllText(Path.Combine(App.Root, "001_teacher/database/config.json")));
             using (var app = new App())
             {
                 string output = app.Run("wait 1", "tap 1", "menu", "tap Учить");
-                string menu = After(output, "menu");
+                string menu = App.After(output, "menu");
                 Assert.Contains("page: MenuPage (menu)", menu);
                 foreach (var item in config["menuItems"])
                     Assert.Contains((string)item["name"], menu);
                 Assert.Contains("О приложении", menu);
                 // Opening an entry runs its action.
-                Assert.Contains("page: LearnModeSelectorPage", After(output, "tap Учить"));
+                Assert.Contains("page: LearnModeSelectorPage", App.After(output, "tap Учить"));
             }
         }
 
@@ -69,15 +55,15 @@ namespace teacher.Tests
             using (var app = new App())
             {
                 string first = app.Run("wait 1", "tap 1", "menu", "tap Учить", "tap Вопросы по темам", "tap Работа с картой");
-                Assert.DoesNotContain("Текущий вопрос:", After(first, "tap 1"));
-                string question = After(first, "tap Работа с картой");
+                Assert.DoesNotContain("Текущий вопрос:", App.After(first, "tap 1"));
+                string question = App.After(first, "tap Работа с картой");
                 Assert.Contains("page: CarouselPage", question);
 
-                string second = app.Run(PastAds.Concat(new[] { "tap Текущий вопрос" }).ToArray());
+                string second = app.Run(App.PastAds.Concat(new[] { "tap Текущий вопрос" }).ToArray());
                 string text = "На карте масштаба 1:100 000";
-                Assert.Contains("Текущий вопрос: " + text, After(second, "wait 2"));
+                Assert.Contains("Текущий вопрос: " + text, App.After(second, "wait 2"));
                 // The card opens that question again.
-                string reopened = After(second, "tap Текущий вопрос");
+                string reopened = App.After(second, "tap Текущий вопрос");
                 Assert.Contains("page: CarouselPage", reopened);
                 Assert.Contains(text, reopened);
             }
