@@ -88,9 +88,10 @@ namespace teacher.Views
                 if (answer.owner.marathonQuestion != null)
                 {
                     answer.owner.marathonQuestion.answers.Clear();
-                    // Marathon answers are stored as zero-based answer indexes. The list is
-                    // rebuilt from every marked answer, not appended.
-                    answer.owner.answers.ForEach(x => { if (x.marked) answer.owner.marathonQuestion.answers.Add((byte)x.owner.answers.IndexOf(x)); });
+                    // Marathon answers are stored as the question's own zero-based answer indexes,
+                    // whatever the shown order. The list is rebuilt from every marked answer, not
+                    // appended.
+                    answer.owner.answers.ForEach(x => { if (x.marked) answer.owner.marathonQuestion.answers.Add((byte)x.owner.dataItem.answers.IndexOf(x.text)); });
                 }
 
                 // sortedRightAnswers holds zero-based indexes into answers, so the tapped answer

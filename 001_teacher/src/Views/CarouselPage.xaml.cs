@@ -750,7 +750,7 @@ namespace teacher.Views
                    
                 if (marathonMode || examMode)
                 {
-                    var answerIndex = c.answers.IndexOf(x);
+                    var answerIndex = c.dataItem.answers.IndexOf(x.text);
                     var pos = c.marathonQuestion.answers.IndexOf((byte)answerIndex);
                     if (pos != -1)
                         c.marathonQuestion.answers.Remove((byte)answerIndex);
@@ -851,7 +851,7 @@ namespace teacher.Views
                     // always mirror the screen.
                     c.marathonQuestion.answers.Clear();
                     c.answers.ForEach(x => {
-                        var answerIndex = c.answers.IndexOf(x);
+                        var answerIndex = c.dataItem.answers.IndexOf(x.text);
                         if (x.marked)
                             c.marathonQuestion.answers.Add((byte)answerIndex);
                     });

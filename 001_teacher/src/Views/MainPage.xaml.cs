@@ -164,6 +164,9 @@ namespace teacher.Views
 				case 6:
 					nextPage = new NavigationPage(new ErrorsPage("Ваши избранные", DependencyService.Get<MockDataStore>().config.items.FindAll(x => Prefs.GetItemFavorite(x)), ErrorsPage.Mode.Favorites));
 					break;
+				case (int)PageEnum.marathonListPage:
+					nextPage = new NavigationPage(new MarathonListPage());
+					break;
 			}
 			if (nextPage is null) return;
 			Detail = nextPage;

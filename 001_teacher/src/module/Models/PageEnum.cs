@@ -5,7 +5,6 @@ namespace teacher.module.Models
     /// </summary>
     public enum PageEnum
     {
-        // No id opens the marathon list itself; Landing is where marathons are continued from.
-        marathonListPage = 5,
+        marathonListPage = 11,
     }
 }

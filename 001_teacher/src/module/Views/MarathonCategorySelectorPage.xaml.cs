@@ -108,9 +108,9 @@ namespace teacher.module.Views
             List<QuestionItem>? l;
 
             if (DependencyService.Get<MockDataStore>().config.cfg.HasTag("a43572"))
-                l = DependencyService.Get<MockDataStore>().config.items.FindAll(x => masks.Any(m => m.Key == x.type) && !x.HasTag("bad"));
+                l = DependencyService.Get<MockDataStore>().config.items.FindAll(x => masks.Any(m => m.Key == x.type && (m.Value == null || m.Value == x.shortCategory)) && !x.HasTag("bad"));
             else
-                l = DependencyService.Get<MockDataStore>().config.items.FindAll(x => masks.Any(m => m.Key == x.type));
+                l = DependencyService.Get<MockDataStore>().config.items.FindAll(x => masks.Any(m => m.Key == x.type && (m.Value == null || m.Value == x.shortCategory)));
 
             // With no matching questions, the run is not saved and the stored list is left
             // unchanged.
