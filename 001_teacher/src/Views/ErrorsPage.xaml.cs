@@ -56,7 +56,7 @@ namespace teacher.Views {
 				fillFromQuestions(items);
 			}
 			// Snapshot of the unfiltered list; filter_SelectedIndexChanged always rebuilds from
-			// this copy, so removals made later through list do not reach it.
+			// this copy, so every removal from list is made here too.
 			srcList = new List<ListItem>(list);
 
 			// Index 0 is the "all" entry with no mask, which filter_SelectedIndexChanged treats as
@@ -96,9 +96,9 @@ namespace teacher.Views {
 				clean.Text = "Очистить";
 				clean.GestureRecognizers.Add(new TapGestureRecognizer() {
 					NumberOfTapsRequired = 1, Command = new Command((ob) => {
-						// Clears only the visible list and stored favourites; srcList still holds
-						// the items, so choosing a filter afterwards shows them again.
+						// Clears the list, its unfiltered copy and the stored favourites.
 						list.Clear();
+						srcList.Clear();
 						Prefs.ClearFavorites();
 					})
 				});
@@ -174,6 +174,7 @@ namespace teacher.Views {
 		/// </summary>
 		private void onListRemoved(ListItem item) {
 			Prefs.SetItemFavorite(item.dataItem, itemFavorite: false);
+			srcList.Remove(item);
 			list.Remove(item);
 		}
 	}

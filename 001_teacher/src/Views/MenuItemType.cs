@@ -9,7 +9,7 @@ namespace teacher.Views
         Exercises = 1,      // AllQuestions: learning mode selector
         Learning = 1,
         Vocab = 2,          // Regulations: the reference document
-        Browse = 4,         // Search
+        Browse = 3,         // Errors: the errors list
         QA = 4,
         RecentDay = 5,      // Landing
         Home = 5,

@@ -62,6 +62,8 @@ namespace teacher.module.Models
         public QuestionTypeMask type => itemType;
         [JsonIgnore]
         public int type_mask => (int)itemType;
+        [JsonIgnore]
+        public string title => categoryWithType;
 
         public bool HasTag(string tag)
         {
