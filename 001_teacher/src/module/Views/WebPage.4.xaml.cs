@@ -67,7 +67,7 @@ namespace teacher.module.Views
                 await MessagePage.Show("Советуем Вам пользоваться строкой поиска!", "", "Спасибо");
             }
             string oldUrl = await webView.EvaluateJavaScriptAsync("document.URL");
-            webView.Source = new HtmlWebViewSource() { Html = InsertStyle(page.html, literatureFontSize) };
+            webView.Source = new HtmlWebViewSource() { Html = html };
 
             int iter = 0;
             string newUrl = "";

@@ -52,6 +52,7 @@ namespace teacher.module.Views
 
         bool loaded;
         bool isBookmark;
+        string bookmarkPosition;
 
         public WebPage(PageItem page, string scrollToId = null)
         {
@@ -93,6 +94,7 @@ namespace teacher.module.Views
             while (!loaded) await Task.Delay(100);
 
             isBookmark = true;
+            bookmarkPosition = position;
 
             // Waits until the page reports loaded, then reads the rendered body height; the
             // highlight runs only if that height parses as a number and a position was given.
@@ -224,6 +226,10 @@ namespace teacher.module.Views
                         if (await UserDialogs.Instance.ConfirmAsync(Translate.RemoveBookmark, null, Translate.Remove, Translate.Cancel))
                         {
                             await web.UpdateFocus(false);
+                            var bookmarks = Prefs.GetBookmarks();
+                            bookmarks.list.Remove(bookmarks.list.FirstOrDefault(x => x.pageId == web.page.id && x.position == web.bookmarkPosition));
+                            Prefs.SetBookmarks(bookmarks);
+                            web.isBookmark = false;
                             web.UpdateHtml();
                         }
                         return;
@@ -375,14 +381,14 @@ namespace teacher.module.Views
         }
 
         /// <summary>
-        /// Shows the page. InsertStyle's markers are blank, so the literature font size goes on a
-        /// plain wrapper; the result is kept in html until the font size changes.
+        /// Shows the page through updatePage. InsertStyle's markers are blank, so the literature font
+        /// size goes on a plain wrapper; the result is kept in html until the font size changes.
         /// </summary>
         void UpdateHtml()
         {
             if (html == null)
                 html = "<div style=\"font-size:" + literatureFontSize + "px\">" + page.html + "</div>";
-            webView.Source = new HtmlWebViewSource { Html = html };
+            updatePage();
             loaded = true;
         }
 
