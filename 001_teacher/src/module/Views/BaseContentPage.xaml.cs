@@ -133,7 +133,7 @@ namespace teacher.module.Views
                     await Task.Delay(200).ContinueWith(async o =>
                     {
                         if (await MessagePage.Show("rate_us_see", AppConfig.current.rateUsQuestionTwo,
-                            AppConfig.current.rateUsNo, AppConfig.current.rateUsOk, closeDelay: -1, canClose: true))
+                            AppConfig.current.rateUsOk, AppConfig.current.rateUsNo, closeDelay: -1, canClose: true))
                         {
                             // Rate-us is turned off only once the user accepts the second
                             // question. If the user accepts the first and declines the second, it

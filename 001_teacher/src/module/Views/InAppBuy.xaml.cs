@@ -191,7 +191,7 @@ namespace teacher.module.Views
 
             try
             {
-               details = JsonConvert.DeserializeObject<OrderDetails>(response);
+               details = JsonConvert.DeserializeObject<OrderDetails>(response ?? throw new Exception(Strings.ServerUnreachableError));
 
                 return details;
 
