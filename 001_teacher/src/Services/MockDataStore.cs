@@ -11,14 +11,16 @@ using teacher.module.Models;
 namespace teacher.Services
 {
     /// <summary>
-    /// The question database: a zip embedded in the assembly (packed from 001_teacher/database at
-    /// build time) with config.json, categories.json, questions.json, pages.json, the documents,
-    /// images and hints_pack.bin. Entries are read with the database password, which also reads
-    /// plain entries. Registered in App and used as a singleton.
+    /// The question databases: zips embedded in the assembly (packed from 001_teacher/database and
+    /// 001_teacher/database2 at build time), each with config.json, categories.json,
+    /// questions.json, pages.json, the documents, images and hints_pack.bin. Entries are read with
+    /// the database password, which also reads plain entries. Registered in App and used as a
+    /// singleton.
     /// </summary>
     public class MockDataStore : IDataStore
     {
-        const string databaseResource = "teacher.database.zip";
+        // Every embedded resource whose name starts with this is a database zip.
+        const string databaseResource = "teacher.database";
 
         public static string appConfigURL => ProjectSettings.appConfigURL;
         public static string androidMarketURL => ProjectSettings.androidMarketURL;
@@ -30,12 +32,10 @@ namespace teacher.Services
         public ConfigurationItem config;
         public List<ConfigurationItem> configList = new List<ConfigurationItem>();
         /// <summary>
-        /// Every file entry of the database zip by its path, e.g. "images/scale.png".
+        /// Every file entry of the current database's zip by its path, e.g. "images/scale.png".
         /// </summary>
-        public Dictionary<string, ZipEntry> files = new Dictionary<string, ZipEntry>();
+        public Dictionary<string, ZipEntry> files => config.files;
         public bool isLoaded;
-
-        ZipFile zip;
 
         public MockDataStore()
         {
@@ -47,30 +47,39 @@ namespace teacher.Services
         }
 
         /// <summary>
-        /// Reads the whole database. It does not touch the UI, so it may run off the UI thread.
+        /// Reads every database, in the order of their resource names; the first is the current
+        /// one. It does not touch the UI, so it may run off the UI thread.
         /// </summary>
         public void Load()
         {
+            var assembly = typeof(MockDataStore).Assembly;
+            configList.Clear();
+            foreach (var name in assembly.GetManifestResourceNames().Where(n => n.StartsWith(databaseResource)).OrderBy(n => n, StringComparer.Ordinal))
+                configList.Add(LoadDatabase(name));
+            config = configList[0];
+        }
+
+        ConfigurationItem LoadDatabase(string resourceName)
+        {
             var data = new MemoryStream();
-            using (var resource = typeof(MockDataStore).Assembly.GetManifestResourceStream(databaseResource))
+            using (var resource = typeof(MockDataStore).Assembly.GetManifestResourceStream(resourceName))
             {
                 resource.CopyTo(data);
             }
             data.Position = 0;
-            zip = ZipFile.Read(data);
+            var zip = ZipFile.Read(data);
 
-            files.Clear();
+            var item = new ConfigurationItem();
             foreach (ZipEntry e in zip)
             {
                 if (!e.IsDirectory)
-                    files[e.FileName] = e;
+                    item.files[e.FileName] = e;
             }
 
-            var item = new ConfigurationItem();
-            item.cfg = ReadJson<Configuration>("config.json");
-            item.categories = ReadJson<List<QuestionCategory>>("categories.json");
-            item.items = ReadJson<QuestionPackage>("questions.json").items;
-            item.allPages = ReadJson<List<PageItem>>("pages.json");
+            item.cfg = ReadJson<Configuration>(item.files, "config.json");
+            item.categories = ReadJson<List<QuestionCategory>>(item.files, "categories.json");
+            item.items = ReadJson<QuestionPackage>(item.files, "questions.json").items;
+            item.allPages = ReadJson<List<PageItem>>(item.files, "pages.json");
 
             // Categories are numbered within their type; a question without a short category
             // takes its category's.
@@ -85,7 +94,7 @@ namespace teacher.Services
             // page order.
             foreach (var page in item.allPages.OrderBy(p => p.order))
             {
-                page.html = ReadText(ConfigurationItem.PagePath(page));
+                page.html = ReadText(item.files, ConfigurationItem.PagePath(page));
                 var brunch = item.pageRoot;
                 foreach (var folder in ConfigurationItem.Split(page.path))
                 {
@@ -100,12 +109,10 @@ namespace teacher.Services
                 brunch.pages.Add(page);
             }
 
-            configList.Clear();
-            configList.Add(item);
-            config = item;
+            return item;
         }
 
-        string ReadText(string name)
+        string ReadText(Dictionary<string, ZipEntry> files, string name)
         {
             ZipEntry ze;
             if (!files.TryGetValue(name, out ze))
@@ -115,9 +122,9 @@ namespace teacher.Services
             return Encoding.UTF8.GetString(stream.ToArray());
         }
 
-        T ReadJson<T>(string name)
+        T ReadJson<T>(Dictionary<string, ZipEntry> files, string name)
         {
-            return JsonConvert.DeserializeObject<T>(ReadText(name));
+            return JsonConvert.DeserializeObject<T>(ReadText(files, name));
         }
 
         /// <summary>
@@ -162,6 +169,7 @@ namespace teacher.Services
             public List<QuestionCategory> categories = new List<QuestionCategory>();
             public List<PageItem> allPages = new List<PageItem>();
             public TreeBrunch pageRoot = new TreeBrunch() { folder = "" };
+            public Dictionary<string, ZipEntry> files = new Dictionary<string, ZipEntry>();
 
             public bool hasComments => items.Exists(x => !string.IsNullOrEmpty(x.comment));
             public bool hasImages => items.Exists(x => !string.IsNullOrEmpty(x.image));
