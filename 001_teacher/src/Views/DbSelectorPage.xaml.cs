@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using teacher.module.Services;
 using teacher.module.Views;
 using teacher.Services;
 using Xamarin.Forms;
@@ -35,6 +36,7 @@ namespace teacher.Views
 		{
 			listView.SelectedItem = null;
 			DependencyService.Get<MockDataStore>().config = ((Item)e.Item).config;
+			Prefs.DatabaseChanged();
 			await MenuPage.rootPage.NavigateFromMenu(5);
 		}
 	}

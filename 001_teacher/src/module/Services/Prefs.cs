@@ -113,6 +113,12 @@ namespace teacher.module.Services
             }
         }
 
+        /// <summary>
+        /// Tells the pages that MockDataStore.config now holds another database. The choice is not
+        /// stored.
+        /// </summary>
+        public static void DatabaseChanged() => onDatabaseChanged?.Invoke();
+
         public static void ApplyColorTheme()
         {
             if (Application.Current == null)
