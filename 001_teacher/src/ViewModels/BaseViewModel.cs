@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using teacher.module.Services;
 using teacher.module.Views;
 using Newtonsoft.Json;
 
@@ -24,6 +25,10 @@ namespace teacher.ViewModels
                 OnPropertyChanged("contentPage");
             }
         }
+        // The sizes the item layouts bind, from the settings.
+        public int fontSize => Prefs.mainFontSize;
+        public int textFontSize => Prefs.mainFontSize;
+        public int smallFontSize => Prefs.secondaryFontSize;
         protected bool SetProperty<T>(ref T backingStore, T value,
             [CallerMemberName]string propertyName = "",
             Action onChanged = null)
@@ -89,13 +94,17 @@ namespace teacher.ViewModels
             }
         }
         /// <summary>
-        /// Re-raises contentPage each time the page appears so bindings through it refresh.
+        /// Re-raises contentPage and the sizes each time the page appears so bindings through
+        /// them refresh, say after the settings page.
         /// </summary>
         private void ContentPage_onAppearing()
         {
             if (contentPage != null)
             {
                 OnPropertyChanged("contentPage");
+                OnPropertyChanged(nameof(fontSize));
+                OnPropertyChanged(nameof(textFontSize));
+                OnPropertyChanged(nameof(smallFontSize));
             }
         }
     }

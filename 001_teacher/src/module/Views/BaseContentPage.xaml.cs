@@ -38,6 +38,7 @@ namespace teacher.module.Views
             set
             {
                 Prefs.mainFontSize = value; OnPropertyChanged(nameof(mainFontSize));
+                OnPropertyChanged(nameof(fontSize)); OnPropertyChanged(nameof(textFontSize));
             }
         }
         public int secondaryFontSize
@@ -46,8 +47,13 @@ namespace teacher.module.Views
             set
             {
                 Prefs.secondaryFontSize = value; OnPropertyChanged(nameof(secondaryFontSize));
+                OnPropertyChanged(nameof(smallFontSize));
             }
         }
+        // The names the layouts bind: the question and text size, and the small size.
+        public int fontSize => mainFontSize;
+        public int textFontSize => mainFontSize;
+        public int smallFontSize => secondaryFontSize;
         public int literatureFontSize
         {
             get => Prefs.literatureFontSize;
@@ -65,6 +71,8 @@ namespace teacher.module.Views
             // detach, or repeated show/hide cycles would stack handlers.
             Prefs.onMainFontSizeChanged += onFontSizeChanged;
             Prefs.onSecondaryFontSizeChanged += onSecondaryFontSizeChanged;
+            // Sizes changed while the page was hidden (say on the settings page) reach it now.
+            onFontSizeChanged(mainFontSize); onSecondaryFontSizeChanged(secondaryFontSize);
         }
 
         protected override void OnDisappearing()
