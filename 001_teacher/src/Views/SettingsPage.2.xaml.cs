@@ -29,8 +29,9 @@ namespace teacher.Views{
                 }
                 return;
             }
-            // The top step stores -1 instead of 100 and is shown as "NLimit".
-            Prefs.questionBlockSize = newBlock == qBlocks.Maximum ? -1 : newBlock * 5;
+            // qBlocks_ValueChanged stores the size (the top step as -1, shown here as "NLimit") and
+            // updates its label.
+            qBlocks_ValueChanged(sender, e);
             
             
 			if(Prefs.questionBlockSize >= 0){
