@@ -16,7 +16,7 @@ namespace Xamarin.Forms.Platform.Android
 {
     public sealed class Host : IDisposable
     {
-        public const string Commands = "show, tap N|TEXT, type N TEXT, set N VALUE, back, menu, answer TEXT, key VOLUMEUP|VOLUMEDOWN, wait SECONDS, quit";
+        public const string Commands = "show [sizes], tap N|TEXT, type N TEXT, set N VALUE, back, menu, answer TEXT, key VOLUMEUP|VOLUMEDOWN, wait SECONDS, quit";
 
         readonly UiThread ui;
         readonly object sendLock = new object();
@@ -148,7 +148,7 @@ namespace Xamarin.Forms.Platform.Android
                         break;
                 }
                 Settle();
-                return Screen = Finish(Draw());
+                return Screen = Finish(Draw(verb == "show" && rest == "sizes"));
             }
         }
 
@@ -462,7 +462,8 @@ namespace Xamarin.Forms.Platform.Android
         static long ActiveTimers() => activeCount != null ? Convert.ToInt64(activeCount.GetValue(null)) : 0;
 
         // Draws the screen on the UI thread; its numbers are the ones later commands use.
-        string Draw()
+        // sizes: each label's font size and each image's height are printed too.
+        string Draw(bool sizes = false)
         {
             var platform = Platform;
             if (platform == null)
@@ -471,7 +472,7 @@ namespace Xamarin.Forms.Platform.Android
             bool drawn;
             try
             {
-                drawn = ui.Invoke(() => screen = platform.Draw(), CommandTimeoutMs);
+                drawn = ui.Invoke(() => screen = platform.Draw(sizes), CommandTimeoutMs);
             }
             catch (Exception e)
             {

@@ -166,9 +166,9 @@ namespace Xamarin.Forms.Platform.Android
             return screen.Changed | UpdateAppeared(screen.Visible);
         }
 
-        internal Screen Draw()
+        internal Screen Draw(bool sizes = false)
         {
-            var screen = new Screen(this);
+            var screen = new Screen(this) { Sizes = sizes };
             screen.Build();
             UpdateAppeared(screen.Visible);
             return screen;

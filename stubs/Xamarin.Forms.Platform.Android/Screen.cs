@@ -42,6 +42,8 @@ namespace Xamarin.Forms.Platform.Android
         // The pages attached to the window (they have appeared).
         public readonly List<Page> Visible = new List<Page>();
         public bool Changed;
+        // Prints each label's font size and each image's height after it (show sizes).
+        public bool Sizes;
         public string Text;
         int indent;
         int noInput;
@@ -338,7 +340,7 @@ namespace Xamarin.Forms.Platform.Android
                     break;
                 case Image image:
                     if (image.Source != null)
-                        Gestured(image, () => Line("image: " + ImageText(image.Source)));
+                        Gestured(image, () => Line("image: " + ImageText(image.Source) + (Sizes ? " (height " + Number(image.HeightRequest) + ")" : "")));
                     break;
                 case ActivityIndicator indicator:
                     if (indicator.IsRunning)
@@ -494,7 +496,7 @@ namespace Xamarin.Forms.Platform.Android
             string plain = Transform(label.Text, label.TextTransform);
             if (label.TextType == TextType.Html)
                 plain = HtmlText.ToText(plain, null);
-            Line(plain);
+            Line(Sizes && !string.IsNullOrEmpty(plain) ? plain + " (font " + Number(label.FontSize) + ")" : plain);
         }
 
         // ---- lists
