@@ -31,7 +31,7 @@ namespace teacher.Views{
             }
             // qBlocks_ValueChanged stores the size (the top step as -1, shown here as "NLimit") and
             // updates its label.
-            qBlocks_ValueChanged(sender, e);
+            qBlocks_ValueChanged(sender, new ValueChangedEventArgs(e.OldValue, newBlock));
             
             
 			if(Prefs.questionBlockSize >= 0){
