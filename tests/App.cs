@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Xunit;
@@ -14,6 +15,9 @@ namespace teacher.Tests
     sealed class App : IDisposable
     {
         public readonly string data = Path.Combine(Path.GetTempPath(), "teacher-test-" + Guid.NewGuid().ToString("N"));
+
+        // More variables for the app's environment (say, http_proxy).
+        public readonly Dictionary<string, string> environment = new Dictionary<string, string>();
 
         // A free user's second start waits out the ad the preloader asks for (no ad network here),
         // then closes the full-version offer.
@@ -52,6 +56,8 @@ namespace teacher.Tests
                 UseShellExecute = false
             };
             info.Environment["TEACHER_DATA"] = data;
+            foreach (var variable in environment)
+                info.Environment[variable.Key] = variable.Value;
             using (var process = Process.Start(info))
             {
                 var error = process.StandardError.ReadToEndAsync();

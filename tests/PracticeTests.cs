@@ -1,0 +1,26 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace teacher.Tests
+{
+    public class PracticeTests
+    {
+        [Fact]
+        public void AnswersAreMarkedTheWrongOneExplainedAndCountedOnTheTopicRow()
+        {
+            using (var app = new App())
+            {
+                // A right answer moves on to the next question; "Назад" goes back to it.
+                string output = app.Run("wait 1", "tap 1", "menu", "tap Учить", "tap Вопросы по темам", "tap Физическая география",
+                    "tap Материки", "tap Евразия", "tap Атлантический", "tap Назад", "back");
+                string wrong = App.After(output, "tap Атлантический");
+                Assert.Single(Regex.Matches(wrong, "✓"));
+                Assert.Matches(@"\] Атлантический\n\s+✓", wrong);
+                Assert.Matches(@"Пояснение:\n\s+В Тихом океане находится Марианский жёлоб", wrong);
+                Assert.Matches(@"\] Евразия\n\s+✓", App.After(output, "tap Назад"));
+                // Two tried of three: one done, one wrong.
+                Assert.Matches(@"\] image: resource topic.png\n\s+1\. Физическая география/Материки\n\s+2/3  1  1\n", App.After(output, "back"));
+            }
+        }
+    }
+}
