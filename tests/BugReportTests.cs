@@ -31,7 +31,7 @@ namespace teacher.Tests
         }
 
         [Fact]
-        public void AReportReachesTheLoggerWithItsQuestionAndAFailedOneIsTold()
+        public async Task AReportReachesTheLoggerWithItsQuestionAndAFailedOneIsTold()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -46,7 +46,7 @@ namespace teacher.Tests
                     "tap Сообщить об ошибке", "type 2 Опечатка", "tap Send",
                     "tap Сообщить об ошибке", "type 2 Опечатка", "tap Send");
                 listener.Stop();
-                string request = received.Result;
+                string request = await received;
                 Assert.StartsWith("GET http://logger.example/appLogger.php", request);
                 Assert.Contains("&Id=geo-7&", request);
                 Assert.Contains("&Course=На карте масштаба 1:100 000 отрезку длиной 1 см на местности соответствует…&", request);
