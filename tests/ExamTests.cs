@@ -12,12 +12,13 @@ namespace teacher.Tests
     {
         // One answer to each "Работа с картой" question (item type 2), then "Ответить": only the
         // shown question's answers are on the screen. shift 0 is the right answer, 1 the one after it.
+        // The page moves on 300 ms after "Ответить"; the wait keeps a loaded machine from tapping first.
         static string[] Answer(int shift)
         {
             var items = JObject.Parse(File.ReadAllText(Path.Combine(App.Root, "001_teacher/database/questions.json")))["items"];
             return items.Where(x => (int)x["itemType"] == 2)
                 .Select(x => "tap " + x["answers"][((int)x["rightAnswers"][0] + shift) % x["answers"].Count()])
-                .Concat(new[] { "tap Ответить" }).ToArray();
+                .Concat(new[] { "tap Ответить", "wait 0.5" }).ToArray();
         }
 
         [Fact]

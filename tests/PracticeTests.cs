@@ -10,9 +10,9 @@ namespace teacher.Tests
         {
             using (var app = new App())
             {
-                // A right answer moves on to the next question; "Назад" goes back to it.
+                // A right answer moves on to the next question, 300 ms later; "Назад" goes back to it.
                 string output = app.Run("wait 1", "tap 1", "menu", "tap Учить", "tap Вопросы по темам", "tap Физическая география",
-                    "tap Материки", "tap Евразия", "tap Атлантический", "tap Назад", "back");
+                    "tap Материки", "tap Евразия", "wait 0.5", "tap Атлантический", "tap Назад", "back");
                 string wrong = App.After(output, "tap Атлантический");
                 Assert.Single(Regex.Matches(wrong, "✓"));
                 Assert.Matches(@"\] Атлантический\n\s+✓", wrong);

@@ -30,7 +30,8 @@ namespace teacher.Tests
         {
             // The store stand-in keeps a purchase in the process that records it, so this test starts
             // the app in its own process through the host, as the start program does; the user page's
-            // no-ads button finds the purchase and stores the full version.
+            // no-ads button finds the purchase and stores the full version, and hides its loading
+            // indicator a moment after the alert.
             string data = Path.Combine(Path.GetTempPath(), "teacher-test-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("TEACHER_DATA", data);
             CrossInAppBilling.RecordTestPurchase(ProjectSettings.SKU_NoAds);
@@ -38,7 +39,7 @@ namespace teacher.Tests
             {
                 using (var host = new Host(typeof(MainActivity)))
                 {
-                    foreach (var command in new[] { "wait 1", "tap 1", "menu", "tap Профиль", "tap 5", "answer Ok",
+                    foreach (var command in new[] { "wait 1", "tap 1", "menu", "tap Профиль", "tap 5", "answer Ok", "wait 1",
                         "menu", "tap Учить", "tap Вопросы по темам", "tap 1" })
                         host.Send(command);
                     Assert.Contains("Кол-во вопросов в билете 15:", host.Send("set 10 3"));
