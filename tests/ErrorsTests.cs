@@ -8,7 +8,7 @@ namespace teacher.Tests
     {
         // A free user's list pages ask for a video first; with no ad network the full-version
         // offer follows, and closing it opens the page.
-        static readonly string[] WatchVideo = { "answer Смотреть", "wait 16", "tap Закрыть" };
+        internal static readonly string[] WatchVideo = { "answer Смотреть", "wait 16", "tap Закрыть" };
 
         [Fact]
         public void TheErrorsListOpensFromSettingsAndRemovedFavouritesStayRemoved()

@@ -16,12 +16,14 @@ namespace teacher.Tests
             {
                 // The categories' search icon opens the settings on top of them.
                 string output = app.Run("wait 1", "tap 1", "menu", "tap Учить", "tap Вопросы по темам", "tap 1",
-                    "set 12 26", "set 13 12", "set 14 300", "back", "show sizes", "tap Работа с картой", "show sizes");
+                    "set 12 26", "set 13 12", "set 14 300", "back", "show sizes", "tap Работа с картой", "show sizes",
+                    "back", "tap Физическая география", "show sizes");
                 string[] shown = output.Split("> show sizes\n", StringSplitOptions.None);
                 Assert.Contains("Работа с картой (font 26)", shown[1]);
                 Assert.Contains("соответствует… (font 26)", shown[2]);
                 Assert.Contains("1 км (font 12)", shown[2]);
                 Assert.Contains("image: stream (height 300)", shown[2]);
+                Assert.Matches(@"Материки \(font 26\)\n\s+0/3\s+\(font 12\)", shown[3]);
             }
         }
 

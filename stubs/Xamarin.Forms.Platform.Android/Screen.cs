@@ -490,7 +490,7 @@ namespace Xamarin.Forms.Platform.Android
                     }
                     text.Append(Transform(span.Text, span.TextTransform));
                 }
-                Line(text.ToString());
+                Line(Sizes && text.Length > 0 ? text + " (font " + Number(label.FontSize) + ")" : text.ToString());
                 return;
             }
             string plain = Transform(label.Text, label.TextTransform);

@@ -29,6 +29,8 @@ namespace teacher.ViewModels
         public int fontSize => Prefs.mainFontSize;
         public int textFontSize => Prefs.mainFontSize;
         public int smallFontSize => Prefs.secondaryFontSize;
+        public int titleFontSize => Prefs.mainFontSize;
+        public int subtitleFontSize => Prefs.secondaryFontSize;
         protected bool SetProperty<T>(ref T backingStore, T value,
             [CallerMemberName]string propertyName = "",
             Action onChanged = null)
@@ -105,6 +107,8 @@ namespace teacher.ViewModels
                 OnPropertyChanged(nameof(fontSize));
                 OnPropertyChanged(nameof(textFontSize));
                 OnPropertyChanged(nameof(smallFontSize));
+                OnPropertyChanged(nameof(titleFontSize));
+                OnPropertyChanged(nameof(subtitleFontSize));
             }
         }
     }

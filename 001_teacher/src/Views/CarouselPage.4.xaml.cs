@@ -131,7 +131,7 @@ namespace teacher.Views
                 {
 
                 }
-                else if ((answer.owner.sortedRightAnswers.Count == 1 || answer.owner.sortedRightAnswers.All(x => x > -1 && x <= answer.owner.answers.Count - 1)) && success)
+                else if ((answer.owner.sortedRightAnswers.Count == 1 || answer.owner.sortedRightAnswers.All(x => answer.owner.answers[x].marked)) && success)
                 {
                     // Short pause so the green mark is visible before the carousel moves on.
                     await Task.Delay(300);
