@@ -7,8 +7,9 @@ namespace teacher.Tests
     public class ErrorsTests
     {
         // A free user's list pages ask for a video first; with no ad network the full-version
-        // offer follows, and closing it opens the page.
-        internal static readonly string[] WatchVideo = { "answer Смотреть", "wait 16", "tap Закрыть" };
+        // offer follows, and closing it opens the page. The video counts as watched once the ads
+        // provider sees the offer gone, up to a second later; until then a gated tap asks again.
+        internal static readonly string[] WatchVideo = { "answer Смотреть", "wait 16", "tap Закрыть", "wait 1.5" };
 
         [Fact]
         public void TheErrorsListOpensFromSettingsAndRemovedFavouritesStayRemoved()
