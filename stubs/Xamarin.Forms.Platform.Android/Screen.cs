@@ -490,14 +490,18 @@ namespace Xamarin.Forms.Platform.Android
                     }
                     text.Append(Transform(span.Text, span.TextTransform));
                 }
-                Line(Sizes && text.Length > 0 ? text + " (font " + Number(label.FontSize) + ")" : text.ToString());
+                LabelLine(text.ToString(), label);
                 return;
             }
             string plain = Transform(label.Text, label.TextTransform);
             if (label.TextType == TextType.Html)
                 plain = HtmlText.ToText(plain, null);
-            Line(Sizes && !string.IsNullOrEmpty(plain) ? plain + " (font " + Number(label.FontSize) + ")" : plain);
+            LabelLine(plain, label);
         }
+
+        // The label's text, with its font size after it under show sizes.
+        void LabelLine(string text, Label label) =>
+            Line(Sizes && !string.IsNullOrEmpty(text) ? text + " (font " + Number(label.FontSize) + ")" : text);
 
         // ---- lists
 
