@@ -30,7 +30,7 @@ namespace teacher.Tests
                 string output = app.Run(new[] { "wait 1", "tap 1", "menu", "tap Серии", "tap Физическая география", "tap Работа с картой",
                     "tap Начать экзамен", "answer OK", "tap Работа с картой", "tap Начать экзамен" }
                     .Concat(wrong).Concat(wrong).Concat(Enumerable.Repeat(right, 8).SelectMany(x => x))
-                    .Concat(new[] { "tap Завершить экзамен", "tap Показать ошибки", "menu", "tap Серии", "tap Начать экзамен" })
+                    .Concat(new[] { "tap Завершить экзамен", "tap Показать ошибки", "tap 3", "tap Сбросить ответ", "menu", "tap Серии", "tap Начать экзамен" })
                     .Concat(Enumerable.Repeat(right, 10).SelectMany(x => x)).Concat(new[] { "tap Завершить экзамен" }).ToArray());
                 string[] starts = output.Split("> tap Начать экзамен\n", StringSplitOptions.None);
                 Assert.Contains("В выбранных категориях нет вопросов!", starts[1]);
@@ -42,6 +42,18 @@ namespace teacher.Tests
                     Assert.Contains(Regex.Match(starts[2], @"Вопрос " + number + @"\n\s+(.+)\n").Groups[1].Value, errors);
 
                 Assert.Contains("Экзамен сдан", App.After(output, "tap Завершить экзамен"));
+
+                // An error opened for review has its marks cleared.
+                string review = App.After(output, "tap 3");
+                Assert.Contains("page: CarouselPage", review);
+                Assert.Contains("✓", review);
+                string cleared = App.After(output, "tap Сбросить ответ");
+                Assert.DoesNotContain("✓", cleared);
+                Assert.DoesNotContain("-- error", cleared);
+
+                // The reviewed question has no topic to reopen it in, and the continue card says so each time.
+                string next = app.Run(App.PastAds.Concat(new[] { "tap Текущий вопрос", "answer OK", "tap Текущий вопрос" }).ToArray());
+                Assert.Equal(2, Regex.Matches(next, "Раздел вопроса не определен").Count);
             }
         }
 

@@ -38,5 +38,19 @@ namespace teacher.Tests
                 Assert.Matches(@"\] (1 км|С юга|Горизонталь)\n\s+✓", reopened);
             }
         }
+
+        [Fact]
+        public void ARepeatedQuestionIsLeftOutOfANewMarathonOnRequest()
+        {
+            using (var app = new App())
+            {
+                // The astronomy course repeats its last question in "Повторение".
+                string output = app.Run("wait 1", "tap 1", "menu", "tap База вопросов", "tap Астрономия", "menu", "tap Учить",
+                    "tap Марафоны", "tap Быстрый старт", "type 2 Д", "tap Солнечная система", "tap Убрать повторяющиеся вопросы",
+                    "tap Создать марафон", "answer Нет");
+                Assert.Contains("Убрано 1 дубликатов вопросов.", App.After(output, "tap Создать марафон"));
+                Assert.Matches(@"\] Д\n\s+Пройдено: 0/4\n", App.After(output, "answer Нет"));
+            }
+        }
     }
 }

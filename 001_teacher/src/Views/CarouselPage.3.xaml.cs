@@ -198,10 +198,8 @@ namespace teacher.Views
 
             public void HandleHintToggle()
             {
+                // Opening the hint runs the animation from the setter; closing runs none.
                 commentOpened = !commentOpened;
-                // When this toggle opens the hint, the setter has already started one animation
-                // and this starts a second; both write the same scale and alpha.
-                CommentOpenedAnimation();
             }
 
             /// <summary>

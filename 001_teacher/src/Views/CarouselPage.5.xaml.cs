@@ -32,7 +32,7 @@ namespace teacher.Views
                     VerticalTextAlignment = TextAlignment.Center
                 };
                 // Resolved against the item, since the label inherits the Frame's BindingContext.
-                caption.SetBinding(Label.TextProperty, new Binding("Caption"));
+                caption.SetBinding(Label.TextProperty, new Binding("number"));
 
                 // Minimum sizes equal the requested ones so layout cannot shrink the square tile,
                 // and zero padding leaves the full 30×30 for the 19-point caption.
@@ -48,8 +48,8 @@ namespace teacher.Views
                     GestureRecognizers = { tapGesture },
                     Content = caption,
                 };
-                circle.SetBinding(VisualElement.ScaleProperty, new Binding("IsSelected"));
-                circle.SetBinding(VisualElement.BackgroundColorProperty, new Binding("IsSelected"));
+                circle.SetBinding(VisualElement.ScaleProperty, new Binding("scale"));
+                circle.SetBinding(VisualElement.BackgroundColorProperty, new Binding("color"));
 
                 return circle;
             }

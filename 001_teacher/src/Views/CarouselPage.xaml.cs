@@ -484,7 +484,7 @@ namespace teacher.Views
 
                                     foreach (var s in SpecialItems)
                                     {
-                                        tmpList.Add(new CarouselItem(this)
+                                        var subItem = new CarouselItem(this)
                                         {
                                             number = list.Count + 1,
                                             dataItem = s,
@@ -494,14 +494,16 @@ namespace teacher.Views
                                             hasComment = !String.IsNullOrEmpty(s.comment),
                                             isSpecial = s.special,
                                             hasMultipleAnswers = s.rightAnswers.Count > 1,
-                                            isFavorite = module.Services.Prefs.GetItemFavorite(s),
-                                            answers = s.answers.Select(x => new CarouselItemAnswer(_newItem, this)
-                                            {
-                                                text = x,
-                                                marked = false,
-                                                isRight = _newItem.sortedRightAnswers.Contains(j)
-                                            }).ToList()
-                                        });
+                                            isFavorite = module.Services.Prefs.GetItemFavorite(s)
+                                        };
+                                        // Each sub-answer belongs to its own sub-question and is right by its own index.
+                                        subItem.answers = s.answers.Select((x, xi) => new CarouselItemAnswer(subItem, this)
+                                        {
+                                            text = x,
+                                            marked = false,
+                                            isRight = subItem.sortedRightAnswers.Contains(xi)
+                                        }).ToList();
+                                        tmpList.Add(subItem);
                                     }
 
                                     for (var k = 1; k <= tmpList.Count; k++)
@@ -734,8 +736,8 @@ namespace teacher.Views
         }
 
         /// <summary>
-        /// Clears the marks on one question. In marathon or exam mode the matching stored byte
-        /// indices are removed too.
+        /// Clears the marks on one question. In marathon or exam mode, when a marathon question is
+        /// attached, the matching stored byte indices are removed too.
         /// </summary>
         async void DelIcon_Clicked(object sender, EventArgs e)
         {
@@ -748,7 +750,7 @@ namespace teacher.Views
                 x.marked = false;
                 x.helpSelected = false;
                    
-                if (marathonMode || examMode)
+                if ((marathonMode || examMode) && c.marathonQuestion != null)
                 {
                     var answerIndex = c.dataItem.answers.IndexOf(x.text);
                     var pos = c.marathonQuestion.answers.IndexOf((byte)answerIndex);

@@ -11,9 +11,8 @@ namespace teacher.Views
 {
     public partial class ErrorsPage : module.Views.BaseContentPage
     {
-        internal ErrorsPage(string title = "問題")
+        internal ErrorsPage(string title = "問題") : this(title, null, Mode.Errors)
         {
-            this.InitializeComponent();
         }
 
         private DataTemplate CreateItemTemplate()

@@ -395,9 +395,9 @@ namespace teacher.Views
 			startTimeSpan = timeSpan;
 			timer.Start();
 
-			// Extra items are numbered on from the main questions. Example: 20 main questions and
-			// 2 extras are numbered 21 and 22.
-			var n = ticket.questions.Count + 1;
+			// Extra items are numbered on from the main questions and the extras already opened.
+			// Example: 20 main questions and 2 extras are numbered 21 and 22, and a later extra 23.
+			var n = ticket.questions.Count + items.Count(x => x.isExtra && x.ticket == ticket) + 1;
 			for (int k = 0; k < count; k++)
 			{
 				var item = new ExamCarouselItem(this)

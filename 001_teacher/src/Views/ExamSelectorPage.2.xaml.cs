@@ -104,6 +104,7 @@ namespace teacher.Views
                             // Played immediately after DownTestingReportZip returns, so playback
                             // assumes the file at cache + filename is already in place.
                             mp.PlayTestReport(cache + filename);
+                            return;
                         }
                     }
                     else
@@ -155,10 +156,10 @@ namespace teacher.Views
                 {
                     //1：选择期次，2：帐号为空，3：获取性格数据，4：性格报告没结束
                     Task<ServiceCode> btask = YunApi.QueryBeginEnd();
-                    // Proceeds only when the call succeeds and also reports TEST_END; any other
-                    // code, including a network failure, is handed to DoNotNetwork and the handler
+                    // Proceeds when the call succeeds or reports TEST_END; any other code,
+                    // including a network failure, is handed to DoNotNetwork and the handler
                     // stops.
-                    if (await btask != ServiceCode.SCCESS || btask.Result != ServiceCode.TEST_END)
+                    if (await btask != ServiceCode.SCCESS && btask.Result != ServiceCode.TEST_END)
                     {
                         DialogLoading.CloseLoading();
                         await CommandHelper.DoNotNetwork(btask.Result);

@@ -258,7 +258,7 @@ namespace teacher.Views
 
         void onLink(MenuLink c)
         {
-            RegisterCustomLink(c.link, c.name, ImageSource.FromResource("link", typeof(ImageResourceExtension).GetTypeInfo().Assembly));
+            RegisterCustomLink(c.link, c.name, ImageSource.FromResource(L.ImagesPath + "link.png", typeof(ImageResourceExtension).GetTypeInfo().Assembly));
         }
 
         async void onResetProgress()

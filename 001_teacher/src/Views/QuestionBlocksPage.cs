@@ -171,8 +171,7 @@ namespace teacher.Views
 
         private ListItem itemToResetAnimation = null;
         /// <summary>
-        /// Blocks repeated taps only while the click animation runs; it is cleared before
-        /// navigation, so a tap during the push is not blocked.
+        /// Blocks repeated taps while the click animation and the navigation run.
         /// </summary>
         private bool isClickBusy = false;
 
@@ -228,9 +227,9 @@ namespace teacher.Views
 
             isClickBusy = true;
             await cell.AnimateClick();
-            isClickBusy = false;
 
             await NavigateToCarousel(cell);
+            isClickBusy = false;
         }
 
         /// <summary>
@@ -271,9 +270,8 @@ namespace teacher.Views
                             if(marQu != null && marQu.answers.Count > 0)
                             {
                                 // A marathon question counts as right only if every chosen answer
-                                // is among the right answers, so a partial subset of the right
-                                // answers also counts as right.
-                                if(marQu.answers.All(y => qu.rightAnswers.Contains(y)))
+                                // is among the right answers and every right answer is chosen.
+                                if(marQu.answers.All(y => qu.rightAnswers.Contains(y)) && qu.rightAnswers.All(y => marQu.answers.Contains((byte)y)))
                                 {
                                     rightReaded++;
                                 } else
@@ -288,11 +286,10 @@ namespace teacher.Views
                 }
 
 
-                // readed == 0 leaves errors untouched, so a block keeps its previous error text if
-                // progress was reset.
                 if(readed == 0)
                 {
                     listItem.text = "Пусто";
+                    listItem.errors = "";
                     listItem.color = UIExtensions.GetColor("Accent");
                 } else if(readed < listItem.itemsPack.Count)
                 {

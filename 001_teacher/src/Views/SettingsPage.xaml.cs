@@ -173,7 +173,7 @@ namespace teacher.Views {
 		private async void qBlocks_ValueChanged(object c, ValueChangedEventArgs e) {
 			// The maximum position is saved as -1 ("all questions"); any other position is rounded
 			// and multiplied by five, so a position of 3.4 saves 15.
-			Prefs.questionBlockSize = e.NewValue == qBlocks.Maximum ? -1 : ((int)Math.Round(e.NewValue)) * 5;
+			Prefs.questionBlockSize = Math.Round(e.NewValue) == qBlocks.Maximum ? -1 : ((int)Math.Round(e.NewValue)) * 5;
 			string text = Prefs.questionBlockSize == -1 ? " - все вопросы" : $" {Prefs.questionBlockSize}";
 			qBlockLabel.Text = "Кол-во вопросов в билете" + text + ":";
 			errorMsg.Text = "Настройка вступит в силу после перезагрузки приложения.";

@@ -66,7 +66,7 @@ namespace teacher.module.Views
             {
                 // If the saved marathon no longer exists, nothing is offered to continue. This
                 // matches the check the click handler makes.
-                var m = Prefs.GetMarathonList().list.FirstOrDefault(x => x.dateCreated == Prefs.lastMarathonId);
+                var m = Prefs.GetMarathonList().list.FirstOrDefault(x => x != null && x.dateCreated == Prefs.lastMarathonId);
                 if(m == null)
                 {
                     continueQuestion = null;
@@ -114,7 +114,7 @@ namespace teacher.module.Views
         public async void ContinueClickHandler(object sender, EventArgs args)
         {
             // This flag is set on entry and blocks repeated taps from building a second navigation
-            // stack while the first is still awaited.
+            // stack while the first is still awaited; it is cleared when the handler ends.
             if (isWaitingClickContinue)
                 return;
 
@@ -252,8 +252,8 @@ namespace teacher.module.Views
                     await nav.Navigation.PushAsync(blockPage, false);
                     // The page is pushed before waiting here, so the marathon's blocks are filled
                     // while the page is already on the stack; the block search below needs a
-                    // non-empty list.
-                    while (blockPage.filteredList.Count == 0)
+                    // non-empty list. A marathon with no questions pops the page instead.
+                    while (blockPage.filteredList.Count == 0 && nav.Navigation.NavigationStack.Contains(blockPage))
                         await System.Threading.Tasks.Task.Yield();
                     var bl = blockPage.filteredList.FirstOrDefault(x =>  x.itemsPack.Exists(y => y.id == currentQuestion.id));
                     if (bl == null)
@@ -271,6 +271,10 @@ namespace teacher.module.Views
                 // handler's name.
                 Acr.UserDialogs.UserDialogs.Instance.Alert("Critical error");
                 ApiManager.ReportError.Invoke("teacher.Views.BaseLandingPage.ContinueClickHandler", e);
+            }
+            finally
+            {
+                isWaitingClickContinue = false;
             }
         }
     }

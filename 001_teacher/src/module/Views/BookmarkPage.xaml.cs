@@ -61,8 +61,8 @@ namespace teacher.module.Views {
     protected override void OnAppearing () {
       base.OnAppearing ();
       SetItems ();
-      // lastClick only survives a reload when the rebuilt list still holds that same object;
-      // ListItem does not override equality, so this comparison is by reference.
+      // The rebuilt list holds new objects, so the clicked bookmark is found again by its fields.
+      lastClick = items.FirstOrDefault (x => lastClick != null && x.bookmark.pageId == lastClick.bookmark.pageId && x.bookmark.position == lastClick.bookmark.position && x.bookmark.name == lastClick.bookmark.name && x.bookmark.text == lastClick.bookmark.text);
       if (lastClick != null && items.Contains (lastClick)) {
         lastClick.AnimateBack ();
         collectionView.ScrollTo (lastClick, -1, ScrollToPosition.MakeVisible, true);

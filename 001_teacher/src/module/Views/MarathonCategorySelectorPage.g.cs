@@ -28,7 +28,7 @@ namespace teacher.module.Views {
             // Title bar
             var titleLabel = new Label();
             titleLabel.SetBinding(Label.TextProperty, "Title");
-            titleLabel.FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("m");
+            titleLabel.FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("Medium");
             titleLabel.Style = FindStyle("DefaultLabel");
             titleLabel.VerticalTextAlignment = TextAlignment.Center;
             titleLabel.HorizontalTextAlignment = TextAlignment.Center;
@@ -257,13 +257,6 @@ namespace teacher.module.Views {
             pageStack.Children.Add(bottomStack);
 
             Content = pageStack;
-        }
-
-        private Style FindStyle(string key) {
-            if (Resources != null && Resources.TryGetValue(key, out var value)) {
-                return (Style)value;
-            }
-            return (Style)Application.Current.Resources[key];
         }
 
         private static ImageSource LoadImage(string name) {

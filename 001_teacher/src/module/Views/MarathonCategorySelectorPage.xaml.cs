@@ -116,7 +116,7 @@ namespace teacher.module.Views
             // unchanged.
             if (l is null || l.Count == 0)
             {
-                UserDialogs.Instance.AlertAsync("Нет вопросов", "", "OK");
+                await UserDialogs.Instance.AlertAsync("Нет вопросов", "", "OK");
                 return;
             }
 
@@ -152,7 +152,9 @@ namespace teacher.module.Views
                     {
                         removeCount++;
                         all.RemoveAt(j);
-                        j--;
+                        // The kept entry moves down when an entry before it is removed.
+                        if (j < i)
+                            i--;
                         continue;
                     }
                 }

@@ -84,7 +84,7 @@ namespace teacher.module.Views
             {
                 string head = text.Substring(0, start);
                 string tail = text.Substring(start, text.Length - start);
-                return head + "<span style=font-size:" + fontSize.ToString() + "px;font-family:\"Open Sans\";color:" + AppColor.WHITE.GetColor().ToHex() + ">" + tail + "</span>";
+                return head + "<span style='font-size:" + fontSize.ToString() + "px;font-family:\"Open Sans\";color:" + AppColor.WHITE.GetColor().ToHex() + "'>" + tail + "</span>";
             }
             else
             {

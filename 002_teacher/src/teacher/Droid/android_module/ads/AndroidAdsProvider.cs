@@ -133,11 +133,12 @@ namespace teacher.Droid.android_module.ads
                 return true;
             }
 
-            // Polls every 100 ms; 10000 ms means at most 100 polls before giving up.
+            // Polls every 100 ms; 10000 ms means at most 100 polls before giving up. A failed load
+            // ends the wait at once.
             int Timeout = 0;
             while (true)
             {
-                if (loaded)
+                if (loaded || finished)
                     break;
                 if (Timeout >= 10000)
                 {
@@ -278,6 +279,11 @@ namespace teacher.Droid.android_module.ads
                     Log.Info("ads", "Ads - onShown");
                     finished = true;
                 };
+                listener.onFailedToShow += () =>
+                {
+                    Log.Error("ads", "Ads - onFailedToShow");
+                    finished = true;
+                };
                 try
                 {
                     adLoader.LoadAd(adRequestConfig);
@@ -293,7 +299,8 @@ namespace teacher.Droid.android_module.ads
                 int Timeout = 0;
                 while (true)
                 {
-                    if (loaded)
+                    // A failed load ends the wait at once.
+                    if (loaded || finished)
                         break;
                     // A timeout also clears canShow, so an ad that loads later is not shown.
                     if (Timeout >= waitTimer * 1000)

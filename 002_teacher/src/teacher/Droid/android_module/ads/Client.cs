@@ -49,8 +49,15 @@ namespace teacher.Droid.android_module.ads
         {
             module.Services.ApiManager.ReportEvent?.Invoke("video_ad_shown");
         }
+        /// <summary>
+        /// A video that can't be shown ends the wait as a failed load does.
+        /// </summary>
         public void OnAdFailedToShow(Com.Yandex.Mobile.Ads.Common.IAdError p0)
         {
+            Xamarin.Essentials.MainThread.BeginInvokeOnMainThread(() =>
+            {
+                onFailedToLoad?.Invoke();
+            });
         }
         public void OnAdImpression(Com.Yandex.Mobile.Ads.Common.IImpressionData p0)
         {
