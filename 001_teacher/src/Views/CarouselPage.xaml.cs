@@ -679,7 +679,7 @@ namespace teacher.Views
             {
                 // Save current marathon 
                 var temp_marathon = teacher.module.Services.Prefs.GetMarathonList();
-                var found_marathon = temp_marathon.list.FirstOrDefault(x => x.dateCreated == _marathon.dateCreated);
+                var found_marathon = temp_marathon.list.FirstOrDefault(x => x != null && x.dateCreated == _marathon.dateCreated);
                 var index = temp_marathon.list.IndexOf(found_marathon);
                 temp_marathon.list[index] = _marathon;
                 teacher.module.Services.Prefs.SetMarathonList(temp_marathon);

@@ -50,12 +50,11 @@ namespace teacher.module.Views {
     public async void ItemClickHandler (object sender, EventArgs args) {
       if (lockClick) { return; }
       var item = ((BindableObject) sender).BindingContext as ListItem;
-      // lockClick is cleared before navigation starts, so it only stops taps that arrive while the
-      // click animation is running.
+      // lockClick stops taps that arrive while the click animation and the navigation run.
       lockClick = true;
       await item.AnimateClick ();
-      lockClick = false;
       await OpenBookmark (item);
+      lockClick = false;
     }
 
     protected override void OnAppearing () {

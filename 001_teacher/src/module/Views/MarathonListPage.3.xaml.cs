@@ -154,7 +154,7 @@ namespace teacher.module.Views
 						// Runs are matched by dateCreated, which serves as their identity. The run
 						// is re-read from Prefs, so the change is made on the stored list that is
 						// then saved.
-						var item = list.list.FirstOrDefault(x => x.dateCreated == o.marathon.dateCreated);
+						var item = list.list.FirstOrDefault(x => x != null && x.dateCreated == o.marathon.dateCreated);
 
 						if (item != null)
 						{
@@ -183,7 +183,7 @@ namespace teacher.module.Views
 					if (items.IndexOf(o) > -1)
 					{
 						var list = teacher.module.Services.Prefs.GetMarathonList();
-						var item = list.list.FirstOrDefault(x => x.dateCreated == o.marathon.dateCreated);
+						var item = list.list.FirstOrDefault(x => x != null && x.dateCreated == o.marathon.dateCreated);
 						if (item != null)
 						{
 							list.list.Remove(item);
