@@ -62,7 +62,7 @@ namespace teacher.module.Views {
       SetItems ();
       // The rebuilt list holds new objects, so the clicked bookmark is found again by its fields.
       lastClick = items.FirstOrDefault (x => lastClick != null && x.bookmark.pageId == lastClick.bookmark.pageId && x.bookmark.position == lastClick.bookmark.position && x.bookmark.name == lastClick.bookmark.name && x.bookmark.text == lastClick.bookmark.text);
-      if (lastClick != null && items.Contains (lastClick)) {
+      if (lastClick != null) {
         lastClick.AnimateBack ();
         collectionView.ScrollTo (lastClick, -1, ScrollToPosition.MakeVisible, true);
       } else {

@@ -242,8 +242,8 @@ namespace teacher.module.Views
 				}
 
 				// A question counts as correct only if it has answers, every chosen answer is among
-				// its right answers and every right answer is chosen. For example, 10 questions with 6 answered and 4 correct
-				// show "6/10" and 2 errors.
+				// its right answers and every right answer is chosen. For example, 10 questions with
+				// 6 answered and 4 correct show "6/10" and 2 errors.
 				var counter = list[i].questions.Count(x => x.answers.Count > 0 && x.answers.All(y => indexList.TryGetValue(x.id, out var qi) && qi.rightAnswers.Contains(y)) && indexList[x.id].rightAnswers.All(y => x.answers.Contains((byte)y)));
 				var complete = list[i].questions.Count(x => x.answers.Count > 0);
 				items.Add(
