@@ -486,7 +486,7 @@ namespace teacher.Views
                                     {
                                         var subItem = new CarouselItem(this)
                                         {
-                                            number = list.Count + 1,
+                                            number = list.Count + tmpList.Count + 1,
                                             dataItem = s,
                                             sortedRightAnswers = new List<int>(s.rightAnswers),
                                             errors = teacher.module.Services.Prefs.GetItemErrors(s),
@@ -515,6 +515,8 @@ namespace teacher.Views
                                     }
 
                                     _list.AddRange(tmpList);
+                                    // The special item follows its sub-questions and is numbered after them.
+                                    _newItem.number = list.Count + 1;
                                     break;
                             }
                         }
@@ -900,7 +902,7 @@ namespace teacher.Views
 
             // Morphological questions never open the suggestion form.
             if (!c.dataItem.morphological)
-                Navigation.PushModalAsync(new SuggestComment(lastItem.dataItem.id, lastItem.dataItem.question, lastItem.dataItem.getImage));
+                Navigation.PushModalAsync(new SuggestComment(c.dataItem.id, c.dataItem.question, c.dataItem.getImage));
         }
 
         void Favorite_Clicked(object sender, EventArgs e)
@@ -924,7 +926,9 @@ namespace teacher.Views
 
         void SuggestComment_Clicked(object sender, EventArgs e)
         {
-            Navigation.PushModalAsync(new NavigationPage(new SuggestComment(lastItem.dataItem.id, lastItem.dataItem.question, lastItem.dataItem.getImage)));
+            var item = (BindableObject)sender;
+            CarouselItem c = (CarouselItem)item.BindingContext;
+            Navigation.PushModalAsync(new NavigationPage(new SuggestComment(c.dataItem.id, c.dataItem.question, c.dataItem.getImage)));
         }
     }
 }

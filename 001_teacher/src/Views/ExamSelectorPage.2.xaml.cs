@@ -116,9 +116,13 @@ namespace teacher.Views
                     }
 
                     // 在生成中
+                    if (CacheSetting.GetLoginType() == DATA.UserLoginType_No)
+                    {
+                        await matchesPeople.Task;
+                    }
                     TeacherUpLoadResultPage page = new TeacherUpLoadResultPage();
                     // Shown whenever no cached or server report was played, including after a
-                    // failed query.
+                    // failed query, but not after a failed half-hour upload.
                     page.Tips = $"{PersonName}                                                  正在生成性格报告\n请稍作等待，15分钟左右将完成生成\n完成后学员即可在个人中心直接播放报告。";
                     await Navigation.PushPopupAsync(page);
 
@@ -223,12 +227,15 @@ namespace teacher.Views
         {
             // 直接上传半小时内的测评结果。
             var task = BgService.UploadStudentReportHalfHour();
-            // Not awaited: the upload continues in the background and the caller shows the waiting
-            // popup without its result.
+            // The upload's outcome completes matchesPeople, which the tap handler awaits before it
+            // shows the waiting popup; a failure there ends in the handler's catch.
             task.ContinueWith(result =>
             {
-                // Reading Result here rethrows if the upload task faulted; that exception stays
-                // inside the continuation and never reaches the tap handler's catch.
+                if (result.IsFaulted)
+                {
+                    matchesPeople.SetException(result.Exception.InnerException);
+                    return;
+                }
                 ServiceCode code = result.Result;
                 if (code == ServiceCode.NOT_NETWORK)
                 {
@@ -244,10 +251,10 @@ namespace teacher.Views
                 }
                 else
                 {
-                    // Completes matchesPeople only on success; on other codes it is left pending,
-                    // and nothing shown here awaits it.
                     matchesPeople.SetResult(true);
+                    return;
                 }
+                matchesPeople.SetException(new InvalidOperationException(code.ToString()));
             });
         }
     }

@@ -157,8 +157,7 @@ namespace teacher.Views
                 this.itemsPack = new List<QuestionItem>();
                 this.scale = 1;
                 this.opacity = 1;
-                // Starts at 1, not 0, so the card sits one unit off until AnimateBack first runs.
-                this.trX = 1;
+                this.trX = 0;
             }
         }
 

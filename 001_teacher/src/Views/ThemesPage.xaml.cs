@@ -115,12 +115,11 @@ namespace teacher.Views
             }
 
             /// <summary>
-            /// trX starts at 1 so rows are slightly offset until the first animation brings them to
-            /// 0.
+            /// trX starts at 0, the resting position that AnimateBack brings a row back to.
             /// </summary>
             public Item(BaseContentPage content) : base(content)
             {
-                m_trX = 1f;
+                m_trX = 0f;
             }
 
             /// <summary>

@@ -199,7 +199,7 @@ namespace teacher.module.Views {
         set => SetProperty (ref _trX, value);
         get => _trX;
       }
-      float _trX = 1;
+      float _trX = 0;
 
       public string getText {
         get {

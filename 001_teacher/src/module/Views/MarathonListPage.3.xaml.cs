@@ -120,7 +120,7 @@ namespace teacher.module.Views
 				this.marathon = bm;
 				this._scale = 1f;
 				this._opacity = 1f;
-				this._trX = 1f;
+				this._trX = 0f;
 			}
 		}
 
@@ -165,10 +165,11 @@ namespace teacher.module.Views
 							teacher.module.Services.Prefs.SetMarathonList(list);
 						}
 					}
-					LoadItems();
+					await LoadItems();
 				}
 				catch
 				{
+					UserDialogs.Instance.HideLoading();
 				}
 			}
 			else if (menu == delete)
