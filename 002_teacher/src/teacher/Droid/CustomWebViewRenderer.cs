@@ -132,10 +132,10 @@ namespace teacher.Droid
             ApiManager.ReportError += OnReportError;
             ApiManager.ActivatedPostback -= OnActivated;
             ApiManager.ActivatedPostback += OnActivated;
-            ApiManager.PreloaderEvent -= ShowAds7;
-            ApiManager.PreloaderEvent += ShowAds7;
-            ApiManager.InterstitialAdsEvent -= ShowAds10;
-            ApiManager.InterstitialAdsEvent += ShowAds10;
+            ApiManager.PreloaderEvent -= ShowPreloaderAds;
+            ApiManager.PreloaderEvent += ShowPreloaderAds;
+            ApiManager.InterstitialAdsEvent -= ShowInterstitialAds;
+            ApiManager.InterstitialAdsEvent += ShowInterstitialAds;
             ApiManager.VideoAdsEvent -= AndroidAdsProvider.ShowVideoAds;
             ApiManager.VideoAdsEvent += AndroidAdsProvider.ShowVideoAds;
             ApiManager.CanShowVideoAds -= AndroidAdsProvider.CanShowVideoAds;
@@ -148,19 +148,19 @@ namespace teacher.Droid
             ApiManager.ReportEvent -= OnReportEvent;
             ApiManager.ReportError -= OnReportError;
             ApiManager.ActivatedPostback -= OnActivated;
-            ApiManager.PreloaderEvent -= ShowAds7;
-            ApiManager.InterstitialAdsEvent -= ShowAds10;
+            ApiManager.PreloaderEvent -= ShowPreloaderAds;
+            ApiManager.InterstitialAdsEvent -= ShowInterstitialAds;
             ApiManager.VideoAdsEvent -= AndroidAdsProvider.ShowVideoAds;
             ApiManager.CanShowVideoAds -= AndroidAdsProvider.CanShowVideoAds;
             base.OnDestroy();
         }
 
-        async Task ShowAds7()
+        async Task ShowPreloaderAds()
         {
             await AndroidAdsProvider.ShowAds(7);
         }
 
-        async Task ShowAds10()
+        async Task ShowInterstitialAds()
         {
             await AndroidAdsProvider.ShowAds(10);
         }
