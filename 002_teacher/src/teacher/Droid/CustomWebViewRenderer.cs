@@ -340,9 +340,9 @@ namespace teacher.Droid
             // In a focused text page, the system menu is replaced with copy and paste only.
             if (WebPage.IsControlFocused())
             {
-                var context_menu = mode.Menu;
-                context_menu.Clear();
-                var x = context_menu.Add("Копировать").SetOnMenuItemClickListener(new ContextMenuClickHandler(mode, new System.Action(() =>
+                var menu = mode.Menu;
+                menu.Clear();
+                menu.Add("Копировать").SetOnMenuItemClickListener(new ContextMenuClickHandler(mode, new System.Action(() =>
                 {
                     WebPage.CopySelected();
                 })));
@@ -351,7 +351,7 @@ namespace teacher.Droid
                 // because the clipboard may have changed.
                 if (Xamarin.Essentials.Clipboard.HasText)
                 {
-                    var x1 = context_menu.Add("Вставить").SetOnMenuItemClickListener(new ContextMenuClickHandler(mode, new System.Action(async () =>
+                    menu.Add("Вставить").SetOnMenuItemClickListener(new ContextMenuClickHandler(mode, new System.Action(async () =>
                     {
                         if (Xamarin.Essentials.Clipboard.HasText)
                         {
