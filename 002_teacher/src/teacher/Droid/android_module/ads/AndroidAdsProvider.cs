@@ -135,19 +135,19 @@ namespace teacher.Droid.android_module.ads
 
             // Polls every 100 ms; 10000 ms means at most 100 polls before giving up. A failed load
             // ends the wait at once.
-            int Timeout = 0;
+            int waited = 0;
             while (true)
             {
                 if (loaded || finished)
                     break;
-                if (Timeout >= 10000)
+                if (waited >= 10000)
                 {
                     finished = true;
                     listener.canShow = false;
                     break;
                 }
                 await Task.Delay(100);
-                Timeout += 100;
+                waited += 100;
             }
 
             // After a load, waits until the video is dismissed; the reward flag may be set before
@@ -269,7 +269,7 @@ namespace teacher.Droid.android_module.ads
                 };
                 listener.onFailedToLoad += () =>
                 {
-                    Log.Error("ads", "Ads - onFailedToLoad"); ;
+                    Log.Error("ads", "Ads - onFailedToLoad");
                     // finished is set when the ad is shown, not when it is dismissed, so the
                     // loading page is popped while the ad is on screen.
                     finished = true;
@@ -288,22 +288,22 @@ namespace teacher.Droid.android_module.ads
                 {
                     adLoader.LoadAd(adRequestConfig);
                 }
-                catch (Exception x)
+                catch (Exception e)
                 {
-                    Log.Error("ads", x.ToString());
+                    Log.Error("ads", e.ToString());
 
                     loaded = false;
                     finished = true;
                 }
 
-                int Timeout = 0;
+                int waited = 0;
                 while (true)
                 {
                     // A failed load ends the wait at once.
                     if (loaded || finished)
                         break;
                     // A timeout also clears canShow, so an ad that loads later is not shown.
-                    if (Timeout >= waitTimer * 1000)
+                    if (waited >= waitTimer * 1000)
                     {
                         Log.Error("ads", "Ads - Force finish. Timeout!");
                         finished = true;
@@ -312,7 +312,7 @@ namespace teacher.Droid.android_module.ads
                     }
 
                     await Task.Delay(100);
-                    Timeout += 100;
+                    waited += 100;
                 }
 
                 while (!finished)
