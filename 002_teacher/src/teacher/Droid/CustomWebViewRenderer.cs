@@ -172,7 +172,6 @@ namespace teacher.Droid
                 if (s != null)
                 {
                     // Only values longer than 6 characters, or exactly "paid", set the user id.
-                    // For example, "abc1234" qualifies and "123456" does not.
                     if (s.Length > 6 || s == "paid")
                     {
                         YaMetrika.SetUserId(s);

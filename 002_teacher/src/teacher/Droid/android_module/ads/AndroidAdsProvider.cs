@@ -197,8 +197,7 @@ namespace teacher.Droid.android_module.ads
         static int adsCounter;
 
         /// <summary>
-        /// waitTimer is used both by the loading page and as the load timeout in seconds, for
-        /// example 10 gives 10000 ms.
+        /// waitTimer is used both by the loading page and as the load timeout in seconds.
         /// </summary>
         public static async Task ShowAds(int waitTimer = 10)
         {
