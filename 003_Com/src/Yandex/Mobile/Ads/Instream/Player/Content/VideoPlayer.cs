@@ -13,10 +13,6 @@ namespace Com.Yandex.Mobile.Ads.Instream.Player.Content
 			[global::Android.Runtime.Register ("getVideoDuration", "()J", "GetGetVideoDurationHandler:Com.Yandex.Mobile.Ads.Instream.Player.Content.IVideoPlayerInvoker, YandexMobileAds")] get;
 		}
 
-		/// <summary>
-		/// Has the same long type as VideoDuration, so the two subtract directly. For example,
-		/// 30000 - 12000 = 18000 remaining, in the same unit.
-		/// </summary>
 		long VideoPosition {
 			[global::Android.Runtime.Register ("getVideoPosition", "()J", "GetGetVideoPositionHandler:Com.Yandex.Mobile.Ads.Instream.Player.Content.IVideoPlayerInvoker, YandexMobileAds")] get;
 		}
