@@ -142,7 +142,7 @@ namespace teacher.module.Views
 			var leftTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
 			// This tap goes to its own handler, not ItemClickHandler, so tapping the icon does not
 			// also count as tapping the card.
-			leftTap.Tapped += I0IYNYLYAK;
+			leftTap.Tapped += OnLeftIconTapped;
 			leftButton.GestureRecognizers.Add(leftTap);
 			leftButton.Children.Add(new Image
 			{
@@ -160,7 +160,7 @@ namespace teacher.module.Views
 			var rightButton = new StackLayout { Padding = new Thickness(5) };
 			var rightTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
 			// The right icon has its own handler, separate from both the card and the left icon.
-			rightTap.Tapped += LYbYO3Xi38;
+			rightTap.Tapped += OnRightIconTapped;
 			rightButton.GestureRecognizers.Add(rightTap);
 			rightButton.Children.Add(new Image
 			{
