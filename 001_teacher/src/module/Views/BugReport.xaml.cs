@@ -49,7 +49,7 @@ namespace teacher.module.Views
         /// <summary>
         /// This handles the Send button. An empty description closes the page without reporting.
         /// </summary>
-        async void CloseBtn_Tapped(object sender, EventArgs e)
+        async void SendBtn_Tapped(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(descriptionEntry.Text))
             {

@@ -118,7 +118,7 @@ namespace teacher.module.Views
                 msg.webView.HeightRequest = 340;
             }
             await PopupNavigation.Instance.PushAsync(msg);
-            // Polls until ok or cancel sets finished; Task.Yield only hands the thread back
+            // Polls until confirm or dismiss sets finished; Task.Yield only hands the thread back
             // between checks, so the loop never ends if the page is closed some other way.
             while (!msg.finished)
             {
@@ -139,17 +139,16 @@ namespace teacher.module.Views
                 }
             }
         }
-        async void ok(object sender, System.EventArgs e)
+        async void dismiss(object sender, System.EventArgs e)
         {
-            // The single dismiss frame and the "no" frame both use ok, so the plain message and a
+            // The single dismiss frame and the "no" frame both use it, so the plain message and a
             // "no" give the same false.
             yesNoResult = false;
             finished = true;
             await PopupNavigation.Instance.RemovePageAsync(this, true);
         }
-        async void cancel(object sender, System.EventArgs e)
+        async void confirm(object sender, System.EventArgs e)
         {
-            // The "yes" frame is wired to cancel, so cancel reports true and ok reports false.
             yesNoResult = true;
             finished = true;
             await PopupNavigation.Instance.RemovePageAsync(this, true);
