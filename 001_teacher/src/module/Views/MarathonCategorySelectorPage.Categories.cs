@@ -130,8 +130,8 @@ namespace teacher.module.Views
 
 				// When the type spans several categories, each subcategory row also carries the
 				// type name as extraName.
-				bool nf = cfg.ItemTypeHasMultipleCategories((QuestionTypeMask)tp.mask);
-				int nol = 0;
+				bool multipleCategories = cfg.ItemTypeHasMultipleCategories((QuestionTypeMask)tp.mask);
+				int subcategoryCount = 0;
 				//добавляем подкатегории
 				if (!cfg.cfg.HasTag("no_category_selection"))
 				{
@@ -139,8 +139,8 @@ namespace teacher.module.Views
 					{
 						if (((QuestionTypeMask)tp.mask).HasFlag(cat.mask))
 						{
-							viewModels.Add(new CheckboxItem(Prefs.useFullCategories ? cat.name : cat.shortName, false, cat.mask, this) { owner = item, extraName = nf ? cfg.ItemTypeToString(cat.mask) : null, shortCategoryName = cat.shortName });
-							nol++; //тольок категории
+							viewModels.Add(new CheckboxItem(Prefs.useFullCategories ? cat.name : cat.shortName, false, cat.mask, this) { owner = item, extraName = multipleCategories ? cfg.ItemTypeToString(cat.mask) : null, shortCategoryName = cat.shortName });
+							subcategoryCount++; //тольок категории
 						}
 					}
 				}
@@ -149,7 +149,7 @@ namespace teacher.module.Views
 
 				// A type with exactly one subcategory shows only that subcategory row, without its
 				// parent category row.
-				if (nol == 1)
+				if (subcategoryCount == 1)
 					viewModels.Remove(item); //если категория одна, то просто касаемся её
             }
 

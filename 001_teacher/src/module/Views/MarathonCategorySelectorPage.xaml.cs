@@ -83,7 +83,7 @@ namespace teacher.module.Views
 
         public async Task CreateNew()
         {
-            string headerName = entry.Text;
+            string headerName = titleEntry.Text;
             // A blank entry falls back to a fixed default name, so several runs can share it.
             if (string.IsNullOrEmpty(headerName))
                 headerName = "Марафон-1";
@@ -105,25 +105,25 @@ namespace teacher.module.Views
             // Ticks give the creation time as a sortable number.
             Marathon marathon = new Marathon() { name = headerName, dateCreated = DateTime.Now.Ticks};
 
-            List<QuestionItem>? l;
+            List<QuestionItem>? questions;
 
             if (DependencyService.Get<MockDataStore>().config.cfg.HasTag("a43572"))
-                l = DependencyService.Get<MockDataStore>().config.items.FindAll(x => masks.Any(m => m.Key == x.type && (m.Value == null || m.Value == x.shortCategory)) && !x.HasTag("bad"));
+                questions = DependencyService.Get<MockDataStore>().config.items.FindAll(x => masks.Any(m => m.Key == x.type && (m.Value == null || m.Value == x.shortCategory)) && !x.HasTag("bad"));
             else
-                l = DependencyService.Get<MockDataStore>().config.items.FindAll(x => masks.Any(m => m.Key == x.type && (m.Value == null || m.Value == x.shortCategory)));
+                questions = DependencyService.Get<MockDataStore>().config.items.FindAll(x => masks.Any(m => m.Key == x.type && (m.Value == null || m.Value == x.shortCategory)));
 
             // With no matching questions, the run is not saved and the stored list is left
             // unchanged.
-            if (l is null || l.Count == 0)
+            if (questions is null || questions.Count == 0)
             {
                 await UserDialogs.Instance.AlertAsync("Нет вопросов", "", "OK");
                 return;
             }
 
             if (removeDuplicates)
-                await RemoveDuplicates(l);
+                await RemoveDuplicates(questions);
 
-            marathon.questions.AddRange(l.ConvertAll(x => new MarathonQuestion() { id = x.id }));
+            marathon.questions.AddRange(questions.ConvertAll(x => new MarathonQuestion() { id = x.id }));
 
             // Shuffling comes after duplicate removal and conversion, so the saved order is random
             // whatever the source order was.
@@ -174,7 +174,7 @@ namespace teacher.module.Views
             MenuPage.rootPage.NavigateFromMenu(9);
         }
 
-        async void Button_Clicked(object sender, EventArgs e)
+        async void CreateButton_Clicked(object sender, EventArgs e)
         {
             await CreateNew();
             MenuPage.rootPage.NavigateFromMenu((int)PageEnum.marathonListPage);

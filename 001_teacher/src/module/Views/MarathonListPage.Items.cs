@@ -124,7 +124,7 @@ namespace teacher.module.Views
 			}
 		}
 
-		private async void OnTapped(object sender, EventArgs e)
+		private async void OnNewMarathonTapped(object sender, EventArgs e)
 		{
 			// At most ten saved runs; at ten, no new one can be started.
 			if (teacher.module.Services.Prefs.GetMarathonList().list.Count >= 10)

@@ -16,7 +16,7 @@ namespace teacher.module.Views
     // 마라톤
 	public partial class MarathonListPage : BaseContentPage
 	{
-        async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
+        async void OnRenameTapped(object sender, EventArgs args)
         {
             var view = (BindableObject)sender;
             var item = (ListItem)view.BindingContext;

@@ -46,7 +46,7 @@ namespace teacher.module.Views
 
 			if (it != null && it.makeNew)
             {
-				OnTapped(sender, args);
+				OnNewMarathonTapped(sender, args);
 				return;
             }
 
