@@ -41,9 +41,7 @@ namespace teacher.module.Services
                         httpRequest.Content = new StringContent("UUID="+ Plugin.DeviceInfo.CrossDeviceInfo.Current.Id+
                                " "+ ( !string.IsNullOrEmpty(Prefs.GetL()) ? "Lang="+Prefs.GetL():"")+
                             "  msg="+msg,Encoding.UTF8,"text/plain");
-                        var sendTask = client.SendAsync(httpRequest);
-
-                        var response = await sendTask;
+                        var response = await client.SendAsync(httpRequest);
                         return await response.Content.ReadAsStringAsync();
                     }
                 }

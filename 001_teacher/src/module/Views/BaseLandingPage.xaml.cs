@@ -84,8 +84,8 @@ namespace teacher.module.Views
                     // memory and read as UTF-8 JSON.
                     hintfile.ExtractWithPassword(fms, ProjectSettings.uniKey + ProjectSettings.uniKey);
                     fms.Position = 0;
-                    var bitmap = System.Text.Encoding.UTF8.GetString(fms.ToArray());
-                    var package = JsonConvert.DeserializeObject(bitmap, typeof(HintsPackage)) as HintsPackage;
+                    var json = System.Text.Encoding.UTF8.GetString(fms.ToArray());
+                    var package = JsonConvert.DeserializeObject(json, typeof(HintsPackage)) as HintsPackage;
                     // An empty package leaves the hint unset. Otherwise one quote is picked at
                     // random; Next's upper bound is exclusive, so the index stays in range.
                     if (package.items.Count > 0)

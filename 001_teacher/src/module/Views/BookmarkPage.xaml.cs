@@ -33,11 +33,11 @@ namespace teacher.module.Views {
       var bks = Prefs.GetBookmarks ();
       MockDataStore ds = DependencyService.Get<MockDataStore> ();
       bks.list.ForEach (x => {
-        var pages = ds.config.allPages.FirstOrDefault (y => y.id == x.pageId);
+        var page = ds.config.allPages.FirstOrDefault (y => y.id == x.pageId);
         // A bookmark whose pageId matches no entry in allPages is left out of the list but stays
         // in storage.
-        if (pages != null) {
-          var li = new ListItem (this, pages, x) {
+        if (page != null) {
+          var li = new ListItem (this, page, x) {
             name = x.name,
             pinned = x.pinned
           };
@@ -123,11 +123,11 @@ namespace teacher.module.Views {
         if (x != null) {
           // A cancelled or empty answer, or the unchanged name, leaves the stored bookmark as it
           // is.
-          var a = await DisplayPromptAsync (Lang.Get ("bk_rename"), Lang.Get ("bk_enter_name"), Lang.Get ("save"), Lang.Get ("cancel"), x.name);
-          if (!string.IsNullOrEmpty (a) && a != x.name) {
-            x.name = a;
+          var newName = await DisplayPromptAsync (Lang.Get ("bk_rename"), Lang.Get ("bk_enter_name"), Lang.Get ("save"), Lang.Get ("cancel"), x.name);
+          if (!string.IsNullOrEmpty (newName) && newName != x.name) {
+            x.name = newName;
             Prefs.SetBookmarks (bks);
-            c.name = a;
+            c.name = newName;
             // The bookmark is pointed at the entry that was renamed, so the next match on name
             // still finds it.
             c.bookmark = x;

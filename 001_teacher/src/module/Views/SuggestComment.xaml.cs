@@ -57,14 +57,14 @@ namespace teacher.module.Views
 			
 	        // ISO-8859-1 maps each character up to U+00FF to one byte; characters outside that
 	        // range become '?' here.
-	        byte[] utfBytes = iso.GetBytes(c);
+	        byte[] isoBytes = iso.GetBytes(c);
 
 	        // Convert decodes these bytes as ISO-8859-1 and encodes them as UTF-8, so for those
 	        // characters the text is the same and only the bytes change.
-	        byte[] isoBytes = System.Text.Encoding.Convert(iso, utf8, utfBytes);
+	        byte[] utfBytes = System.Text.Encoding.Convert(iso, utf8, isoBytes);
 	        
 	        //return bytes in utf8 encoding
-	        return utf8.GetString(isoBytes);
+	        return utf8.GetString(utfBytes);
         }
 	    
 	    async void WebView_Navigated(object sender, WebNavigatedEventArgs args)
@@ -80,14 +80,14 @@ namespace teacher.module.Views
 					
 					// Each read runs only after a successful navigation, so a failed load never
 					// touches localStorage.
-					var userKey = await webView.EvaluateJavaScriptAsync("localStorage['__" + AppInfo.PackageName + "._sa_key__']");
+					await webView.EvaluateJavaScriptAsync("localStorage['__" + AppInfo.PackageName + "._sa_key__']");
 					
-					var db = await webView.EvaluateJavaScriptAsync(
+					await webView.EvaluateJavaScriptAsync(
 						"localStorage['__" + FixEncoding(DependencyService.Get<MockDataStore>().config.cfg.dbInternalName) + "._exif_info__']");
 					
-					var usid = await webView.EvaluateJavaScriptAsync("localStorage['" + this.questionId + "']");
+					await webView.EvaluateJavaScriptAsync("localStorage['" + this.questionId + "']");
 					
-					var cont = await webView.EvaluateJavaScriptAsync("localStorage['_sa_t']");
+					await webView.EvaluateJavaScriptAsync("localStorage['_sa_t']");
 				}
 	    	}catch(Exception e){
 	    	}

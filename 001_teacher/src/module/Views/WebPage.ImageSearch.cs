@@ -100,22 +100,22 @@ namespace teacher.module.Views
                 // Everything but ASCII letters and spaces is stripped, so digits and accented
                 // input never reach the script; the replacements then restore a few Vietnamese
                 // words typed without diacritics.
-                string t = new Regex(@"[^a-z A-Z]").Replace(inputEntry.Text, "");
-                t = t.Replace("so", "số").Replace("hinh", "hình").Replace("bieu", "biểu")
+                string query = new Regex(@"[^a-z A-Z]").Replace(inputEntry.Text, "");
+                query = query.Replace("so", "số").Replace("hinh", "hình").Replace("bieu", "biểu")
                     .Replace("muc", "mục");
                 // Nothing searchable left after filtering: the previous match state was already
                 // reset by the count above.
-                if (string.IsNullOrEmpty(t))
+                if (string.IsNullOrEmpty(query))
                     return;
                 allowPaging = true;
-                string script = "jumpToByQuery(" + "\"" + t + "\"" + ")";
-                int val;
+                string script = "jumpToByQuery(" + "\"" + query + "\"" + ")";
+                int count;
                 // A result that does not parse as an integer is treated as no matches and the
                 // search UI is hidden.
                 if (int.TryParse(await webView.EvaluateJavaScriptAsync(EscapeScript(script)),
-                    out val))
+                    out count))
                 {
-                    imgCount = val;
+                    imgCount = count;
                     if (imgIndex < imgCount)
                         OnFindNext(sender, e);
                     else
@@ -181,11 +181,11 @@ namespace teacher.module.Views
         async Task CountImage()
         {
             string script = "countImage()";
-            int val;
+            int count;
             if (int.TryParse(await webView.EvaluateJavaScriptAsync(EscapeScript(script)),
-                out val))
+                out count))
             {
-                imgCount = val;
+                imgCount = count;
             }
         }
     }
