@@ -239,7 +239,7 @@ namespace teacher.module.Views {
     }
 
     void HomeClickHandler (object sender, EventArgs e) {
-      MenuPage.rootPage.NavigateFromMenu (9);
+      MenuPage.rootPage.NavigateFromMenu ((int) MenuElementType.Settings);
     }
   }
 }

@@ -137,7 +137,7 @@ namespace teacher.module.Views
         //======================================================================== 
         private void OnHomeTapped(object sender, EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(9);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
         }
     }
 }

@@ -171,7 +171,7 @@ namespace teacher.module.Views
 
         private void NavigateButton_Clicked(object sender, EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(9);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
         }
 
         async void CreateButton_Clicked(object sender, EventArgs e)

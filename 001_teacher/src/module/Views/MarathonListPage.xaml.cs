@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Threading.Tasks;
+using teacher.module.Models;
 using teacher.Services;
 using teacher.Views;
 using Xamarin.CommunityToolkit.Extensions;
@@ -62,7 +63,7 @@ namespace teacher.module.Views
 
 		void MyProfile_Clicked(object sender, EventArgs e)
 		{
-			MenuPage.rootPage.NavigateFromMenu(9);
+			MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
 		}
 	}
 }

@@ -347,7 +347,7 @@ namespace teacher.module.Views
         //Fix for pdf-opening if opened from webview
         void OpenPdf(object sender, EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(9);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
         }
 
         void WebViewNavigating(object sender, WebNavigatingEventArgs e)
