@@ -9,7 +9,7 @@ namespace teacher.Views
 {
     public partial class CarouselPage : teacher.module.Views.BaseContentPage
     {
-        private sealed partial class fx
+        private sealed partial class TabTemplate
         {
             internal CarouselPage root;
 

@@ -10,7 +10,7 @@ namespace teacher.Views
 {
 	public partial class ExamPage : BaseContentPage
 	{
-		private sealed partial class hi
+		private sealed partial class QuestionIndexTemplate
 		{
 			internal ExamPage root;
 

@@ -4,9 +4,9 @@ namespace teacher.Views {
 
 	public partial class MenuPage : teacher.module.Views.BaseContentPage {
 
-		private sealed partial class iy {
+		private sealed partial class CategoryTemplate {
 
-			internal sealed partial class iz {
+			internal sealed partial class MenuItemTemplate {
 				internal object[] parentValues;
 				internal MenuPage root;
 

@@ -7,7 +7,7 @@ namespace teacher.Views {
     
     public partial class WeaponExamSelectorPage : teacher.module.Views.BaseContentPage {
         
-        private sealed partial class fd {
+        private sealed partial class ExamItemTemplate {
             internal object[] parentValues;
             internal WeaponExamSelectorPage root;
 
