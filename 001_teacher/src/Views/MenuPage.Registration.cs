@@ -95,7 +95,7 @@ namespace teacher.Views
         protected void HandleDatabaseChanged()
         {
             MockDataStore dbHelper = DependencyService.Get<MockDataStore>();
-            Vmf2JO7DPY.Text = L.Calendar_Database + dbHelper.config.cfg.dbDescription;
+            databaseLabel.Text = L.Calendar_Database + dbHelper.config.cfg.dbDescription;
             // Exam selection shows when the config asks for it or any item type is checked by
             // default.
             showExam = dbHelper.config.cfg.showExamSelector || dbHelper.config.cfg.itemTypes.Exists(x => x.checkedByDefault);

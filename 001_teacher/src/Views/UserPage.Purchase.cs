@@ -22,7 +22,7 @@ namespace teacher.Views
     private AppPrice a_price;
     private string inputKeyCode => IqIJZkB2ea.Text;
     // The price texts follow the price indicator.
-    public bool isPriceProgress => gRnJf6fbLI.IsVisible;
+    public bool isPriceProgress => priceProgressIndicator.IsVisible;
 
     private async void ShowDiscountMessage()
     {
@@ -49,7 +49,7 @@ namespace teacher.Views
 
     private async Task GetPriceAsync(bool force)
     {
-      gRnJf6fbLI.IsVisible = true;
+      priceProgressIndicator.IsVisible = true;
       OnPropertyChanged(nameof(isPriceProgress));
       var a_price = await Prefs.GetAppPrice(AppConfig.current.scode, force);
       this.a_price = a_price;
@@ -82,7 +82,7 @@ namespace teacher.Views
           priceString3 = null;
         }
       }
-      gRnJf6fbLI.IsVisible = false;
+      priceProgressIndicator.IsVisible = false;
       OnPropertyChanged(nameof(isPriceProgress));
     }
 
