@@ -53,10 +53,10 @@ namespace teacher.Views
 					onListRemoved(item);
 				} else {
 					MockDataStore store = DependencyService.Get<MockDataStore>();
-					var action0 = Texts.get("delete_");
-					var action1 = Texts.get("clear_") + store.config.ItemTypeToString(item.dataItem.itemType);
-					var action = await DisplayActionSheet(Texts.get("clear_"), Texts.get("cancel_"), null, action0, action1);				
-					if (action == action0) {
+					var deleteAction = Texts.get("delete_");
+					var clearTypeAction = Texts.get("clear_") + store.config.ItemTypeToString(item.dataItem.itemType);
+					var action = await DisplayActionSheet(Texts.get("clear_"), Texts.get("cancel_"), null, deleteAction, clearTypeAction);				
+					if (action == deleteAction) {
 						// The index is looked up by dataItem rather than by the ListItem, and only
 						// the found entry's question is removed from Prefs; srcList and list are
 						// still pruned even when it is not found.
@@ -69,7 +69,7 @@ namespace teacher.Views
 						list.Remove(item);
 						OnPropertyChanged("list");
 					}
-					else if (action == action1) {
+					else if (action == clearTypeAction) {
 						using (var loading = UserDialogs.Instance.Loading(Texts.get("loading_"), null, null, true, MaskType.Black)) {
 							loading.Show();
 							// The short delay gives the loading overlay time to appear before the

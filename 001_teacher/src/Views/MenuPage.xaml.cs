@@ -67,15 +67,15 @@ namespace teacher.Views
             }
         } bool _isFree = false;
 
-        public bool hasMore1Database
+        public bool hasSeveralDatabases
         {
-            get => _hasMore1Database;
+            get => _hasSeveralDatabases;
             set
             {
-                _hasMore1Database = value;
-                OnPropertyChanged("hasMore1Database");
+                _hasSeveralDatabases = value;
+                OnPropertyChanged("hasSeveralDatabases");
             }
-        } bool _hasMore1Database = false;
+        } bool _hasSeveralDatabases = false;
 
 
 
@@ -161,7 +161,7 @@ namespace teacher.Views
 
 
             // The database switch is offered only when more than one config is available.
-            hasMore1Database = DependencyService.Get<MockDataStore>().configList.Count > 1;
+            hasSeveralDatabases = DependencyService.Get<MockDataStore>().configList.Count > 1;
 
 
             BindingContext = this;
