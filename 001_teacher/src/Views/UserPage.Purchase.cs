@@ -64,22 +64,22 @@ namespace teacher.Views
             if (this.a_price.discontPrice != null)
             {
               priceString = "Стоимость 19 990 рублей";
-              priceString2 = $"{this.a_price.basePrice} в год";
-              priceString3 = $"{this.a_price.discontPrice} новый пользователь";
+              basePriceString = $"{this.a_price.basePrice} в год";
+              discountPriceString = $"{this.a_price.discontPrice} новый пользователь";
             }
           }
           else
           {
             priceString = "Стоимость";
-            priceString2 = $"{this.a_price.basePrice} в год";
-            priceString3 = null;
+            basePriceString = $"{this.a_price.basePrice} в год";
+            discountPriceString = null;
           }
         }
         else
         {
           priceString = "Стоимость";
-          priceString2 = this.a_price.basePrice;
-          priceString3 = null;
+          basePriceString = this.a_price.basePrice;
+          discountPriceString = null;
         }
       }
       priceProgressIndicator.IsVisible = false;

@@ -29,8 +29,8 @@ namespace teacher.Views
         private string _starterPackString = "";
         private string _starterPackCounter = "";
         private string _priceString = Const.min_price;
-        private string _priceString2 = null;
-        private string _priceString3 = null;
+        private string _basePriceString = null;
+        private string _discountPriceString = null;
 
         public bool showMailOptions
         {
@@ -140,28 +140,28 @@ namespace teacher.Views
                 OnPropertyChanged(nameof(priceString));
             }
         }
-        public string priceString2
+        public string basePriceString
         {
             get
             {
-                return _priceString2;
+                return _basePriceString;
             }
             set
             {
-                _priceString2 = value;
-                OnPropertyChanged(nameof(priceString2));
+                _basePriceString = value;
+                OnPropertyChanged(nameof(basePriceString));
             }
         }
-        public string priceString3
+        public string discountPriceString
         {
             get
             {
-                return _priceString3;
+                return _discountPriceString;
             }
             set
             {
-                _priceString3 = value;
-                OnPropertyChanged(nameof(priceString3));
+                _discountPriceString = value;
+                OnPropertyChanged(nameof(discountPriceString));
             }
         }
         public UserPage()
@@ -177,8 +177,8 @@ namespace teacher.Views
             isPlayMarket = isAndroid && !ProjectSettings.isRuStore;
             init();
             priceString = Const.min_price;
-            priceString2 = null;
-            priceString3 = null;
+            basePriceString = null;
+            discountPriceString = null;
             BindingContext = this;
             // Unsubscribing first keeps a second subscription from stacking up if this runs again,
             // so onSessionChanged fires once per change.
