@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using teacher.module.Models;
 using teacher.module.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -921,7 +922,7 @@ namespace teacher.Views
 
         void Menu_Clicked(object sender, EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(9);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
         }
 
         void SuggestComment_Clicked(object sender, EventArgs e)

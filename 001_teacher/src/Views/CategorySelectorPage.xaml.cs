@@ -147,7 +147,7 @@ namespace teacher.Views
 
 		private void Tag_search_page(object sender, EventArgs e)
 		{
-			MenuPage.rootPage.NavigateFromMenu(9);
+			MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using teacher.module.Models;
 using teacher.module.Services;
 using teacher.module.Views;
 using teacher.Services;
@@ -37,7 +38,7 @@ namespace teacher.Views
 			listView.SelectedItem = null;
 			DependencyService.Get<MockDataStore>().config = ((Item)e.Item).config;
 			Prefs.DatabaseChanged();
-			await MenuPage.rootPage.NavigateFromMenu(5);
+			await MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Landing);
 		}
 	}
 }

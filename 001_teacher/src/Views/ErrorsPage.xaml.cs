@@ -162,7 +162,7 @@ namespace teacher.Views {
 		}
 
 		private void goHome_Tapped(object sender, EventArgs e) {
-			MenuPage.rootPage.NavigateFromMenu(9);
+			MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
 		}
 
 		private async void favSlidiingItem_RemoveRequested(object sender, EventArgs e) {

@@ -7,6 +7,7 @@ using Xamarin.Forms.Xaml;
 using teacher.Services;
 using teacher.module.Extensions;
 using teacher.ViewModels;
+using teacher.module.Models;
 using teacher.module.Views;
 using Xamarin.Forms.Internals;
 
@@ -159,7 +160,7 @@ namespace teacher.Views
 
         private void OnHomeTapped(object c, EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(9);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
         }
     }
 }

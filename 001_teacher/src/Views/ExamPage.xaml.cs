@@ -521,7 +521,7 @@ namespace teacher.Views
 		
 		void ResultButton_OnClicked(object? sender, EventArgs e)
 		{
-			MenuPage.rootPage.NavigateFromMenu(9);
+			MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
 		}
 		
 		void CheatLabel_OnTapped(object? sender, EventArgs e)

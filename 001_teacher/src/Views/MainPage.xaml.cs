@@ -58,7 +58,7 @@ namespace teacher.Views
 		/// </summary>
 		private async void StartNavigation()
 		{
-			await NavigateFromMenu(5);
+			await NavigateFromMenu((int)MenuElementType.Landing);
 			// The dialogs are popups over the main page, so they wait until this page has become it.
 			Device.BeginInvokeOnMainThread(CheckFirstStartAndGDRP);
 		}
@@ -116,10 +116,10 @@ namespace teacher.Views
 			NavigationPage nextPage = null;
 			switch (id)
 			{
-				case 0:
+				case (int)MenuElementType.DatabaseSelector:
 					nextPage = new NavigationPage(new DbSelectorPage());
 					break;
-				case 1:
+				case (int)MenuElementType.AllQuestions:
 					if (allQuestionsClickOverride != null)
 					{
 						allQuestionsClickOverride.Invoke();
@@ -127,23 +127,23 @@ namespace teacher.Views
 					}
 					nextPage = new NavigationPage(new teacher.module.Views.LearnModeSelectorPage());
 					break;
-				case 2:
+				case (int)MenuElementType.Regulations:
 					nextPage = new NavigationPage(GetFilePage(DependencyService.Get<MockDataStore>().config.GetPage(DependencyService.Get<MockDataStore>().config.cfg.regulations)));
 
 					break;
-				case 10:
+				case (int)MenuElementType.Activation:
 					nextPage = new NavigationPage(new UserPage());
 					break;
 				// Settings is pushed onto the current stack instead of replacing the detail, and
 				// only if it is not already on that stack.
-				case 9:
+				case (int)MenuElementType.Settings:
 					IsPresented = false;
 					if (Detail.Navigation.NavigationStack.FirstOrDefault(x => x.GetType() == typeof(SettingsPage)) == null)
 					{
 						Detail.Navigation.PushAsync(new SettingsPage());
 					}
 					return;
-				case 7:
+				case (int)MenuElementType.ExamSelector:
 					if (examClickOverride != null)
 					{
 						examClickOverride.Invoke();
@@ -152,16 +152,16 @@ namespace teacher.Views
 
 					nextPage = new NavigationPage(new ExamSelectorPage());
 					break;
-				case 3:
+				case (int)MenuElementType.Errors:
 					nextPage = new NavigationPage(new ErrorsPage("Ваши ошибки", null, ErrorsPage.Mode.Errors));
 					break;
-				case 4:
+				case (int)MenuElementType.Search:
 					nextPage = new NavigationPage(new SearchPage());
 					break;
-				case 5:
+				case (int)MenuElementType.Landing:
 					nextPage = new NavigationPage(new LandingPage());
 					break;
-				case 6:
+				case (int)MenuElementType.Favorite:
 					nextPage = new NavigationPage(new ErrorsPage("Ваши избранные", DependencyService.Get<MockDataStore>().config.items.FindAll(x => Prefs.GetItemFavorite(x)), ErrorsPage.Mode.Favorites));
 					break;
 				case (int)PageEnum.marathonListPage:

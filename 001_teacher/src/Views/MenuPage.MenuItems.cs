@@ -230,7 +230,7 @@ namespace teacher.Views
         /// </summary>
         void StartLearning()
         {
-            rootPage.NavigateFromMenu(1);
+            rootPage.NavigateFromMenu((int)MenuElementType.AllQuestions);
         }
 
 		async void OnTapped_showLearningInMenu()
@@ -271,7 +271,7 @@ namespace teacher.Views
             await Prefs.Clear();
             UpdateChildrenLayout();
 
-            await rootPage.NavigateFromMenu(5);
+            await rootPage.NavigateFromMenu((int)MenuElementType.Landing);
         }
 
         async void tapProject_Tapped(object sender, EventArgs e)
@@ -283,7 +283,7 @@ namespace teacher.Views
             currentMenuItemBackground = null;
             await AnimateClick(sender as Layout);
             // Not awaited, so this handler returns before navigation finishes.
-            rootPage.NavigateFromMenu(10);
+            rootPage.NavigateFromMenu((int)MenuElementType.Activation);
         }
     }
 }

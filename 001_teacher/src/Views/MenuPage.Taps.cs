@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
+using teacher.module.Models;
 using teacher.module.Views;
 using teacher.Services;
 using Xamarin.CommunityToolkit.UI.Views;
@@ -42,7 +43,7 @@ namespace teacher.Views
 				currentMenuItemBackground.BackgroundColor = Color.Transparent;
 			currentMenuItemBackground = null;
 			await AnimateClick(sender as Layout);
-			rootPage.NavigateFromMenu(0);
+			rootPage.NavigateFromMenu((int)MenuElementType.DatabaseSelector);
         }
 
 		async void anyItemSelected(object sender, System.EventArgs e)

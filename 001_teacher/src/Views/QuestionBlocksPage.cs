@@ -484,7 +484,7 @@ namespace teacher.Views
 
         void ToMenu_Tapped(System.Object sender, System.EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(9);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
         }
 
         void Help_Tapped(System.Object sender, EventArgs e)

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using teacher.module.Extensions;
+using teacher.module.Models;
 using teacher.module.Services;
 using teacher.module.Views;
 using teacher.Services;
@@ -327,7 +328,7 @@ namespace teacher.Views
 
         void OnSideMenuClicked(object sender, EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(9);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
         }
     }
 }

@@ -50,12 +50,12 @@ namespace teacher.Views
 
         private void OnFinish(object c, EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(2);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Regulations);
         }
 
         protected void HandleSettingsToolbar(object sender, EventArgs e)
         {
-            MenuPage.rootPage.NavigateFromMenu(9);
+            MenuPage.rootPage.NavigateFromMenu((int)MenuElementType.Settings);
         }
 
         private async void StartExam()
