@@ -25,12 +25,12 @@ namespace teacher.Views
                 {
                     var errors = Prefs.GetItemErrors(item);
                     // Only items with at least one error are listed.
-                    var configItems = DependencyService.Get<MockDataStore>(); if (errors > 0)
+                    if (errors > 0)
                     {
                         items.Add(new ListItem(this)
                         {
                             dataItem = item,
-                            title = configItems.config.ItemTypeToString(item.itemType),
+                            title = dataStore.config.ItemTypeToString(item.itemType),
                             errors = $"{errors} errores",
                             hasRemoveButton = true,
                             order = errors

@@ -12,7 +12,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using System.Collections.ObjectModel;
-using teacher.Services;
 using Xamarin.Essentials;
 using Rg.Plugins.Popup.Services;
 
