@@ -12,7 +12,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using System.Collections.ObjectModel;
-using teacher.Services;
 using Xamarin.Essentials;
 using Rg.Plugins.Popup.Services;
 
@@ -67,15 +66,15 @@ namespace teacher.Views
             }
         } bool _isFree = false;
 
-        public bool hasMore1Database
+        public bool hasSeveralDatabases
         {
-            get => _hasMore1Database;
+            get => _hasSeveralDatabases;
             set
             {
-                _hasMore1Database = value;
-                OnPropertyChanged("hasMore1Database");
+                _hasSeveralDatabases = value;
+                OnPropertyChanged("hasSeveralDatabases");
             }
-        } bool _hasMore1Database = false;
+        } bool _hasSeveralDatabases = false;
 
 
 
@@ -161,7 +160,7 @@ namespace teacher.Views
 
 
             // The database switch is offered only when more than one config is available.
-            hasMore1Database = DependencyService.Get<MockDataStore>().configList.Count > 1;
+            hasSeveralDatabases = DependencyService.Get<MockDataStore>().configList.Count > 1;
 
 
             BindingContext = this;

@@ -22,7 +22,7 @@ namespace teacher.Views
     private AppPrice a_price;
     private string inputKeyCode => IqIJZkB2ea.Text;
     // The price texts follow the price indicator.
-    public bool isPriceProgress => gRnJf6fbLI.IsVisible;
+    public bool isPriceProgress => priceProgressIndicator.IsVisible;
 
     private async void ShowDiscountMessage()
     {
@@ -49,7 +49,7 @@ namespace teacher.Views
 
     private async Task GetPriceAsync(bool force)
     {
-      gRnJf6fbLI.IsVisible = true;
+      priceProgressIndicator.IsVisible = true;
       OnPropertyChanged(nameof(isPriceProgress));
       var a_price = await Prefs.GetAppPrice(AppConfig.current.scode, force);
       this.a_price = a_price;
@@ -64,25 +64,25 @@ namespace teacher.Views
             if (this.a_price.discontPrice != null)
             {
               priceString = "Стоимость 19 990 рублей";
-              priceString2 = $"{this.a_price.basePrice} в год";
-              priceString3 = $"{this.a_price.discontPrice} новый пользователь";
+              basePriceString = $"{this.a_price.basePrice} в год";
+              discountPriceString = $"{this.a_price.discontPrice} новый пользователь";
             }
           }
           else
           {
             priceString = "Стоимость";
-            priceString2 = $"{this.a_price.basePrice} в год";
-            priceString3 = null;
+            basePriceString = $"{this.a_price.basePrice} в год";
+            discountPriceString = null;
           }
         }
         else
         {
           priceString = "Стоимость";
-          priceString2 = this.a_price.basePrice;
-          priceString3 = null;
+          basePriceString = this.a_price.basePrice;
+          discountPriceString = null;
         }
       }
-      gRnJf6fbLI.IsVisible = false;
+      priceProgressIndicator.IsVisible = false;
       OnPropertyChanged(nameof(isPriceProgress));
     }
 
