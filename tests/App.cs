@@ -19,8 +19,8 @@ namespace teacher.Tests
         // More variables for the app's environment (say, http_proxy).
         public readonly Dictionary<string, string> environment = new Dictionary<string, string>();
 
-        // A free user's second start waits out the ad the preloader asks for (no ad network here),
-        // then closes the full-version offer.
+        // A free user's second start opens on the full-version offer (no ad network here) and
+        // closes it.
         public static readonly string[] PastAds = { "wait 16", "tap Закрыть", "wait 2" };
 
         public static string Root => Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));

@@ -17,7 +17,7 @@ namespace teacher.Tests
             using (var app = new App())
             {
                 string output = app.Run(new[] { "wait 1", "tap 1", "menu", "tap Учить", "tap Вопросы по темам",
-                    "tap Работа с картой", "tap В избранное", "tap Далее", "tap В избранное", "tap 2", "tap Ошибки экзамена" }
+                    "tap Работа с картой", "tap В избранное", "set 3 2", "tap В избранное", "tap 2", "tap Ошибки экзамена" }
                     // The page asks again as it reappears under the closed offer.
                     .Concat(WatchVideo).Concat(WatchVideo)
                     .Concat(new[] { "tap Удалить", "show", "answer Удалить",

@@ -41,7 +41,7 @@ namespace teacher.Tests
             {
                 using (var host = new Host(typeof(MainActivity)))
                 {
-                    foreach (var command in new[] { "wait 1", "tap 1", "menu", "tap Профиль", "tap 5", "answer Ok", "wait 1",
+                    foreach (var command in new[] { "wait 1", "tap 1", "menu", "tap Профиль", "wait 2", "tap 5", "answer Ok", "wait 1",
                         "menu", "tap Учить", "tap Вопросы по темам", "tap 1" })
                         host.Send(command);
                     Assert.Contains("Кол-во вопросов в билете 15:", host.Send("set 10 3"));
